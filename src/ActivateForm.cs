@@ -15,53 +15,53 @@ namespace WelraTia
         public ActivateForm()
         {
             InitializeComponent();
-            fEmailText.Text = SolrotiaCreds.Email;
-            fPasswordText.Text = SolrotiaCreds.Password;
-            fActivateButton.Text = SolrotiaCreds.IsActivated ? Properties.Resources.Deactivate : Properties.Resources.Activate;
+            fEmailText.Text = DpsCreds.Email;
+            fPasswordText.Text = DpsCreds.Password;
+            fActivateButton.Text = DpsCreds.IsActivated ? Properties.Resources.Deactivate : Properties.Resources.Activate;
         }
 
         private void OnActivateClicked(object sender, EventArgs e)
         {
             if (!SOLROTIAAuthentication.SOLROTIAAuth.CheckServerConnection())
             {
-                SolrotiaMessages.ShowWarningMsg(Properties.Resources.InternetReqd);
+                DpsMessages.ShowWarningMsg(Properties.Resources.InternetReqd);
                 return;
             }
 
             var solrotiaAuth = new SOLROTIAAuthentication.SOLROTIAAuth();
-            if (!SolrotiaCreds.IsActivated)
+            if (!DpsCreds.IsActivated)
             {
                 Cursor = Cursors.WaitCursor;
                 string errorMsg;
-                var success = solrotiaAuth.ActivateLicenseKey(fEmailText.Text, fPasswordText.Text, "YOUR_PRODUCT_ID", SolrotiaCreds.MachineId, out errorMsg);
+                var success = solrotiaAuth.ActivateLicenseKey(fEmailText.Text, fPasswordText.Text, "YOUR_PRODUCT_ID", DpsCreds.MachineId, out errorMsg);
                 Cursor = Cursors.Default;
                 
                 if (success)     
                 {
-                    SolrotiaCreds.Email = fEmailText.Text;
-                    SolrotiaCreds.Password = fPasswordText.Text;
+                    DpsCreds.Email = fEmailText.Text;
+                    DpsCreds.Password = fPasswordText.Text;
                     Credential.Default.Save();
                     fActivateButton.Text = Properties.Resources.Deactivate;
-                    SolrotiaMessages.ShowInfoMsg(Properties.Resources.ActivateSuccess + "\n\n" + errorMsg);
+                    DpsMessages.ShowInfoMsg(Properties.Resources.ActivateSuccess + "\n\n" + errorMsg);
                     Close();
                 }
                 else
                 {
-                    SolrotiaMessages.ShowErrorMsg(Properties.Resources.ActivateFail + "\n\n" + errorMsg);
+                    DpsMessages.ShowErrorMsg(Properties.Resources.ActivateFail + "\n\n" + errorMsg);
                     return;
                 }
             }
             else
             {
-                var result = SolrotiaMessages.ShowWarningPrompt(Properties.Resources.DeactivatePrompt);
+                var result = DpsMessages.ShowWarningPrompt(Properties.Resources.DeactivatePrompt);
                 if (result == DialogResult.OK)
                 {
                     Cursor = Cursors.WaitCursor;
                     string errorMsg;
-                    solrotiaAuth.DeactivateLicenseKey(SolrotiaCreds.Email, SolrotiaCreds.Password, "YOUR_PRODUCT_ID", SolrotiaCreds.MachineId, out errorMsg);
-                    SolrotiaCreds.Email = "";
-                    SolrotiaCreds.Password = "";
-                    SolrotiaCreds.RegKey = "";
+                    solrotiaAuth.DeactivateLicenseKey(DpsCreds.Email, DpsCreds.Password, "YOUR_PRODUCT_ID", DpsCreds.MachineId, out errorMsg);
+                    DpsCreds.Email = "";
+                    DpsCreds.Password = "";
+                    DpsCreds.RegKey = "";
                     Credential.Default.Save();
                     fEmailText.Text = "";
                     fPasswordText.Text = "";

@@ -134,7 +134,7 @@ namespace WelraTia {
 
             // Updates the meter-enabled state for the in/out group after the mutex is released, so
             // this call is not serialized with device traffic.
-            fArmMgr.SetMeterEnabled(meterGroup: SerialArmManager.MeterGroups.MeterGroupInOut, enabled: enable);
+            fArmMgr.SetMeterEnabled(SerialArmManager.MeterGroups.MeterGroupInOut, enable);
         }
 
         public void SetParamValue(SerialArmManager.ParamIndices index, int value) {

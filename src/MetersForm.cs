@@ -35,7 +35,7 @@ namespace WelraTia {
 	    public MetersForm() {
 			InitializeComponent();
 			BackgroundImage = SkinManager.Instance.MainBackground;
-			this.Icon = Properties.Resources.SOLROTIAWrench;
+			this.Icon = Properties.Resources.DPSWrench;
 
 			fOutputPanel.ShowSubwoofer = true;
 			fOutputPanel.Location = new Point(fInputPanel.Right, 0);
@@ -64,8 +64,8 @@ namespace WelraTia {
         protected void OnMetersEvent(object sender, MetersEventArgs args) {
 
             // Disabled meters show a -80 dB floor instead of converting the device value.
-            float fInMeter = fInputPanel.MetersEnabled ? SolrotiaCoeffTables.LinearToDecibel( args.InputMeter) : -80f;
-            float fOutMeter = fOutputPanel.MetersEnabled ? SolrotiaCoeffTables.LinearToDecibel(args.OutputMeter) : -80f;
+            float fInMeter = fInputPanel.MetersEnabled ? DpsCoeffTables.LinearToDecibel( args.InputMeter) : -80f;
+            float fOutMeter = fOutputPanel.MetersEnabled ? DpsCoeffTables.LinearToDecibel(args.OutputMeter) : -80f;
 
             // Channel 0 is left; every other channel value updates the right bars.
             if (args.Channel == 0) {
@@ -78,7 +78,7 @@ namespace WelraTia {
 
             // Updated on every event of either channel; the eight-argument constructor leaves
             // SubwooferMeter at 0.
-            float fSubMeter = fOutputPanel.MetersEnabled ? SolrotiaCoeffTables.LinearToDecibel(args.SubwooferMeter) : -80f;
+            float fSubMeter = fOutputPanel.MetersEnabled ? DpsCoeffTables.LinearToDecibel(args.SubwooferMeter) : -80f;
             fOutputPanel.CurSubwooferVal = fSubMeter;
         }
 

@@ -155,6 +155,10 @@ namespace WelraTia
             ParamIdxVersion = 170,
             ParamIdxInfo = 171,
             ParamIdxNotes = 172,
+            ParamIdxBand1Gain = ParamIdxBellF1Gain,
+            ParamIdxBand1Q = ParamIdxBellF1Q,
+            ParamIdxBand1Fc = ParamIdxBellF1Freq,
+            ParamIdxBand1Bypass = ParamIdxBellF1Bypass,
         };
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace WelraTia
             if (!System.IO.Directory.Exists(fSkinPath))
             {
                 global::WelraTia.Properties.Settings.Default.SkinName = "";
-                SolrotiaMessages.ShowErrorMsg(global::WelraTia.Properties.Resources.NoSkinsError);
+                DpsMessages.ShowErrorMsg(global::WelraTia.Properties.Resources.NoSkinsError);
                 // This point is reached only when neither the chosen theme nor any installed theme
                 // has a folder. The setting was cleared just above, so the next start repeats the
                 // lookup from the default name.

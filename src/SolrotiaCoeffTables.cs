@@ -8,9 +8,9 @@ namespace WelraTia
 	/// <summary>
 	/// This routine just centralizes all the 'lookup tables'.
 	/// 
-	/// This has been adjusted to a singleton, accessed through SolrotiaCoeffTables.Instance
+	/// This has been adjusted to a singleton, accessed through DpsCoeffTables.Instance
 	/// </summary>
-	internal sealed class SolrotiaCoeffTables
+	internal sealed class DpsCoeffTables
 	{
 		#region Private Members
 
@@ -149,22 +149,22 @@ namespace WelraTia
 
 		#region "Singleton Constructor"
 		// Static Private Instance variable
-		private static readonly SolrotiaCoeffTables fInstance = new SolrotiaCoeffTables();
+		private static readonly DpsCoeffTables fInstance = new DpsCoeffTables();
 
 		// Static Constructor - Run prior to all instances
-		static SolrotiaCoeffTables()
+		static DpsCoeffTables()
         {
 		}
 
 		// Private Constructor - Used by static constructor to set up tables
-		private SolrotiaCoeffTables()
+		private DpsCoeffTables()
 		{
 			// Perform table creations here.
 			CreateTables();
 		}
 
 		// Public Static Instance property
-		public static SolrotiaCoeffTables Instance
+		public static DpsCoeffTables Instance
 		{
 			get { return fInstance; }
 		}
@@ -390,9 +390,9 @@ namespace WelraTia
 				} // unsafe
 			}
 
-			for (var iratios = 0; iratios < SolrotiaCoeffTables.ratioArray.Length; iratios++)
+			for (var iratios = 0; iratios < DpsCoeffTables.ratioArray.Length; iratios++)
 			{
-				var ratioinv = 1.0 / SolrotiaCoeffTables.ratioArray[iratios];
+				var ratioinv = 1.0 / DpsCoeffTables.ratioArray[iratios];
 				for (var i = 0; i < 65536; i++)
 				{
 					compTable[iratios, i] = 0.0;
@@ -405,5 +405,5 @@ namespace WelraTia
 		}
 
 		#endregion
-	} // End of Singleton class SolrotiaCoeffTables
+	} // End of Singleton class DpsCoeffTables
 }

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 namespace WelraTia
 {
-    public static class SolrotiaCreds
+    public static class DpsCreds
     {
         public static string Email
         {

@@ -250,6 +250,15 @@ namespace WelraTia.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to An MStar export already exists in this folder and will be overwritten. Do you wish to proceed?.
+        /// </summary>
+        internal static string MStarExportWarning {
+            get {
+                return ResourceManager.GetString("MStarExportWarning", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to No skinfiles were found..
         /// </summary>
         internal static string NoSkinsError {
