@@ -168,7 +168,12 @@ namespace WelraTia
             // 
             this.toolStripMenuItem9.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripMenuItem10,
-            this.daltazaIndicesToolStripMenuItem});
+            this.daltazaIndicesToolStripMenuItem,
+            new System.Windows.Forms.ToolStripMenuItem("MStar", null, this.OnExportToMStar),
+            new System.Windows.Forms.ToolStripMenuItem("Melvibex", null, this.OnExportMelvibex),
+            new System.Windows.Forms.ToolStripMenuItem("Melvibex 4.1", null, this.OnExportMelvibex4Pt1),
+            new System.Windows.Forms.ToolStripMenuItem("Melvibex CEVA", null, this.OnExportMelvibexCeva),
+            new System.Windows.Forms.ToolStripMenuItem("Jacinto 6 Source", null, this.OnExportJacinto6)});
             this.toolStripMenuItem9.Name = "toolStripMenuItem9";
             this.toolStripMenuItem9.Size = new System.Drawing.Size(169, 22);
             this.toolStripMenuItem9.Text = "Export";
@@ -450,7 +455,13 @@ namespace WelraTia
             this.fSerialARMMenu,
             this.fPullArmDataMenu,
             this.toolStripSeparator9,
-            this.daltazaBridgeToolStripMenuItem});
+            this.daltazaBridgeToolStripMenuItem,
+            new System.Windows.Forms.ToolStripSeparator(),
+            new System.Windows.Forms.ToolStripMenuItem("Melvibex 4.1") { DropDown = this.fMelvibexPortsMenu },
+            new System.Windows.Forms.ToolStripMenuItem("Melvibex CEVA") { DropDown = this.fMelvibexCevaPortsMenu },
+            new System.Windows.Forms.ToolStripMenuItem("Pull Melvibex Data", null, this.OnPullMelvibexDataClicked),
+            new System.Windows.Forms.ToolStripSeparator(),
+            new System.Windows.Forms.ToolStripMenuItem("Jacinto 6 (TI)", null, this.OnJacinto6Selected)});
             this.fPlatformMenu.ForeColor = System.Drawing.SystemColors.ControlText;
             this.fPlatformMenu.Name = "fPlatformMenu";
             this.fPlatformMenu.Size = new System.Drawing.Size(65, 20);
@@ -583,7 +594,8 @@ namespace WelraTia
             // 
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.onlineHelpToolStripMenuItem,
-            this.dPSTuningToolStripMenuItem1});
+            this.dPSTuningToolStripMenuItem1,
+            new System.Windows.Forms.ToolStripMenuItem("Check for Update", null, this.OnCheckForUpdate)});
             this.helpToolStripMenuItem.ForeColor = System.Drawing.SystemColors.ControlText;
             this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
             this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);

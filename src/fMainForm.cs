@@ -779,10 +779,12 @@ namespace WelraTia
 
             //Melvibex Ceva
             fMelvibexCevaPortsMenu.Items.Clear();
+            fMelvibexPortsMenu.Items.Clear();
             if (ports.Length > 0)
             {
                 foreach (string port in ports)
                 {
+                    fMelvibexPortsMenu.Items.Add(new ToolStripMenuItem(port, null, OnMelvibexPortSelected) { Checked = port.Equals(SerialMelvibexManager.Instance.PortName) });
                     ToolStripMenuItem menuItem = new ToolStripMenuItem(port, null, new EventHandler(OnMelvibexCevaPortSelected));
                     if (port.Equals(MelvibexCevaManager.Instance.PortName))
                     {
@@ -796,6 +798,7 @@ namespace WelraTia
                 ToolStripMenuItem menuItem = new ToolStripMenuItem("No devices detected");
                 menuItem.Enabled = false;
                 fMelvibexCevaPortsMenu.Items.Add(menuItem);
+                fMelvibexPortsMenu.Items.Add(new ToolStripMenuItem("No devices detected") { Enabled = false });
             }
 
             // Local driver outputs are selectable only with an activated licence.
