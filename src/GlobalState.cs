@@ -573,7 +573,7 @@ namespace WelraTia
 
                 Process convertCmd = new Process();
                 convertCmd.StartInfo.UseShellExecute = false;
-                convertCmd.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + @"\utils\ConvertDps2CArray.exe";
+                convertCmd.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "utils", "ConvertDps2CArray.exe");
                 convertCmd.StartInfo.CreateNoWindow = true;
                 convertCmd.StartInfo.Arguments = "\"" + profilesDir + "\" \"" + armIndicesDir + "\"";
                 convertCmd.Start();
@@ -581,21 +581,21 @@ namespace WelraTia
 
                 Process scriptCmd = new Process();
                 scriptCmd.StartInfo.UseShellExecute = false;
-                scriptCmd.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + @"\utils\ConvertCArray2Script.exe";
+                scriptCmd.StartInfo.FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "utils", "ConvertCArray2Script.exe");
                 scriptCmd.StartInfo.CreateNoWindow = true;
-                scriptCmd.StartInfo.Arguments = "\"" + armIndicesDir + "\\A.c\" \"" + scriptDir + "\\A.txt\" " + QuoteArgument(memAddress);
+                scriptCmd.StartInfo.Arguments = "\"" + Path.Combine(armIndicesDir, "A.c") + "\" \"" + Path.Combine(scriptDir, "A.txt") + "\" " + QuoteArgument(memAddress);
                 scriptCmd.Start();
                 scriptCmd.WaitForExit();
 
-                scriptCmd.StartInfo.Arguments = "\"" + armIndicesDir + "\\B.c\" \"" + scriptDir + "\\B.txt\" " + QuoteArgument(memAddress);
+                scriptCmd.StartInfo.Arguments = "\"" + Path.Combine(armIndicesDir, "B.c") + "\" \"" + Path.Combine(scriptDir, "B.txt") + "\" " + QuoteArgument(memAddress);
                 scriptCmd.Start();
                 scriptCmd.WaitForExit();
 
-                scriptCmd.StartInfo.Arguments = "\"" + armIndicesDir + "\\C.c\" \"" + scriptDir + "\\C.txt\" " + QuoteArgument(memAddress);
+                scriptCmd.StartInfo.Arguments = "\"" + Path.Combine(armIndicesDir, "C.c") + "\" \"" + Path.Combine(scriptDir, "C.txt") + "\" " + QuoteArgument(memAddress);
                 scriptCmd.Start();
                 scriptCmd.WaitForExit();
 
-                scriptCmd.StartInfo.Arguments = "\"" + armIndicesDir + "\\D.c\" \"" + scriptDir + "\\D.txt\" " + QuoteArgument(memAddress);
+                scriptCmd.StartInfo.Arguments = "\"" + Path.Combine(armIndicesDir, "D.c") + "\" \"" + Path.Combine(scriptDir, "D.txt") + "\" " + QuoteArgument(memAddress);
                 scriptCmd.Start();
                 scriptCmd.WaitForExit();
 

@@ -902,7 +902,7 @@ namespace WelraTia
         {
             // The bell gain index is (dB - 18) * 2 + 60, so 0 dB maps to index 24. A negative
             // result is skipped and the old index is kept.
-            int idx = (int)(((UnMapValue(j6BellFilter.gain, 100.0f)) - 18.0f) * 2.0f + 60.0f);
+            int idx = (int)(((UnMapValue(j6BellFilter.gain, 100.0f)) - 18.0f) * 2.0f + 60.5f);
             if (idx >= 0)
                 toDps.SetGainIdxForTag(idx, tag);
             // The frequency and Q are matched exactly against table values. A value not found in
@@ -924,22 +924,22 @@ namespace WelraTia
             {
                 // This is the same dB-to-index form as the makeup gains, (dB - 12) * 2 + 104. 12
                 // dB maps to index 104.
-                toDps.InputGainIdx = (int)(((UnMapValue(j6Block.inputGain, 100.0f)) - 12) * 2.0f + 104);
+                toDps.InputGainIdx = (int)(((UnMapValue(j6Block.inputGain, 100.0f)) - 12) * 2.0f + 104.5f);
                 toDps.Attack1Idx = j6Block.compressor1.attack;
                 toDps.Release1Idx = j6Block.compressor1.release / 5;
-                toDps.MakeupGain1Idx = (int)((UnMapValue(j6Block.compressor1.makeupGain, 100.0f) - 12)) * 2 + 104;
-                toDps.Thresh1Idx = (int)(UnMapValue(j6Block.compressor1.threshold, 10000.0f) * 2 + 104);
+                toDps.MakeupGain1Idx = (int)((UnMapValue(j6Block.compressor1.makeupGain, 100.0f) - 12) * 2 + 104.5f);
+                toDps.Thresh1Idx = (int)(UnMapValue(j6Block.compressor1.threshold, 10000.0f) * 2 + 104.5f);
                 // A ratio not found in the table falls back to index 0.
                 toDps.Ratio1Idx = Math.Max(0, Array.IndexOf(DpsCoeffTables.ratioArray, UnMapRatio(j6Block.compressor1.ratioIndex)));
                 toDps.Attack2Idx = j6Block.compressor2.attack;
                 toDps.Release2Idx = j6Block.compressor2.release / 5;
-                toDps.MakeupGain2Idx = (int)((UnMapValue(j6Block.compressor2.makeupGain, 100.0f) - 12)) * 2 + 104;
-                toDps.Thresh2Idx = (int)(UnMapValue(j6Block.compressor2.threshold, 10000.0f) * 2 + 104);
+                toDps.MakeupGain2Idx = (int)((UnMapValue(j6Block.compressor2.makeupGain, 100.0f) - 12) * 2 + 104.5f);
+                toDps.Thresh2Idx = (int)(UnMapValue(j6Block.compressor2.threshold, 10000.0f) * 2 + 104.5f);
                 toDps.Ratio2Idx = Math.Max(0, Array.IndexOf(DpsCoeffTables.ratioArray, UnMapRatio(j6Block.compressor2.ratioIndex)));
                 toDps.Attack3Idx = j6Block.compressor3.attack;
                 toDps.Release3Idx = j6Block.compressor3.release / 5;
-                toDps.MakeupGain3Idx = (int)((UnMapValue(j6Block.compressor3.makeupGain, 100.0f) - 12)) * 2 + 104;
-                toDps.Thresh3Idx = (int)(UnMapValue(j6Block.compressor3.threshold, 10000.0f) * 2 + 104);
+                toDps.MakeupGain3Idx = (int)((UnMapValue(j6Block.compressor3.makeupGain, 100.0f) - 12) * 2 + 104.5f);
+                toDps.Thresh3Idx = (int)(UnMapValue(j6Block.compressor3.threshold, 10000.0f) * 2 + 104.5f);
                 toDps.Ratio3Idx = Math.Max(0, Array.IndexOf(DpsCoeffTables.ratioArray, UnMapRatio(j6Block.compressor3.ratioIndex)));
                 // Shelf indexes are (dB + 12) * 2, rounded, so 0 dB gives 24 and +6 dB gives 36.
                 toDps.Shelf1GainIdx = (int)((UnMapValue(j6Block.shelfFilter1.gain, 100.0f) + 12) * 2 + 0.5);
@@ -972,7 +972,7 @@ namespace WelraTia
                 ParseJ6BellFilter(j6Block.bellFilter12, toDps, 11);
                 toDps.UserGainDbs = UnMapValue(j6Block.userGain, 1000.0f);
                 // 23.5 dB maps to index 127.
-                toDps.OutputGainIdx = (int)((UnMapValue(j6Block.outputGain, 100.0f) - 23.5) * 2.0 + 127.0);
+                toDps.OutputGainIdx = (int)((UnMapValue(j6Block.outputGain, 100.0f) - 23.5) * 2.0 + 127.5);
                 var mBand = j6Block.bypassMultiband;
                 var hBand = j6Block.bypassHighBand;
                 var baBand = j6Block.bypassMidBand;
@@ -1015,9 +1015,9 @@ namespace WelraTia
                 toDps.UserStereoWideBypass = j6Block.bypassSw == 1;
                 toDps.NoiseGateReleaseIdx = j6Block.noiseGateRelease / 5;
                 toDps.NoiseGateThreshIdx = -j6Block.noiseGateThreshold + 99;
-                toDps.NoiseGateFloorIdx = (int)UnMapValue(j6Block.noiseGateFloor, 1000.0f) + 40;
+                toDps.NoiseGateFloorIdx = (int)(UnMapValue(j6Block.noiseGateFloor, 1000.0f) + 40.5f);
                 toDps.NoiseGateHoldIdx = j6Block.noiseGateHold;
-                toDps.NoiseGateHysteresisIdx = (int)UnMapValue(j6Block.noiseGateHysteresis, 100.0f);
+                toDps.NoiseGateHysteresisIdx = (int)(UnMapValue(j6Block.noiseGateHysteresis, 100.0f) + 0.5f);
             }
             catch (Exception e)
             {
