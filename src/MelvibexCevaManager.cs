@@ -70,7 +70,7 @@ namespace WelraTia
         public int ConfigurePort(string name)
         {
             // Returns 1 when opening fails. On success it returns what SendMon returns, which is
-            // always 0.
+            // 1 when the device did not answer.
             int retval = 1;
             fComPort = new SerialPort(name, 115200);
             // Four-second limits. A read timeout in SendCommand is treated as a lost connection.
@@ -247,7 +247,7 @@ namespace WelraTia
             SendCommand("mon");
             GetNoiseGate();
 
-            return retval;
+            return PortIsOpen ? retval : 1;
         }
 
         public void EnableDps(bool enable)

@@ -83,7 +83,7 @@ namespace WelraTia
 
         /// <summary>
         /// Returns 1 if opening the port or the first exchange throws, and otherwise the value from
-        /// SendMon, which is always 0.
+        /// SendMon, which is 1 when the device did not answer.
         /// </summary>
         public int ConfigurePort(string name)
         {
@@ -293,15 +293,15 @@ namespace WelraTia
         public static ConfigModes ConfigMode { get; set; } = ConfigModes.MelvibexModeUnknown;
 
         /// <summary>
-        /// Always returns 0 whatever the device answers; a failed exchange shows only through the
-        /// status event.
+        /// Returns 1 when the device did not answer: a failed exchange closes the port and sends the
+        /// error status.
         /// </summary>
         public int SendMon()
         {
             var retVal = 0;
             SendCommand("mon", true);
             GetNoiseGate();
-            return retVal;
+            return PortIsOpen ? retVal : 1;
         }
 
         public void EnableDps(Boolean enable)
