@@ -76,11 +76,13 @@ namespace WelraTia
 				{
 					stringBuilder.Append(GetBypassForTag(i) ? 1 : 0).Append(", ");
 				}
-				// The output AGC mode is spread over three 0/1 slots. FullBand gives 1,0,0,
-				// LowOnly gives 0,1,1, 2Band gives 0,1,0, and any other mode gives 0,0,0.
+				// The output AGC mode is spread over three 0/1 slots, the multiband, midband and
+				// highband bypasses in ARM parameter order (as GetCurrentStateArmData writes them).
+				// FullBand gives 1,0,0, LowOnly gives 0,1,1, 2Band gives 0,0,1, and any other mode
+				// gives 0,0,0.
 				stringBuilder.Append(OutputAgcMode == OutputAgcType.AgcTypeFullBand ? 1 : 0).Append(", ");
-				stringBuilder.Append(OutputAgcMode == OutputAgcType.AgcTypeLowOnly || OutputAgcMode == OutputAgcType.AgcType2Band ? 1 : 0).Append(", ");
 				stringBuilder.Append(OutputAgcMode == OutputAgcType.AgcTypeLowOnly ? 1 : 0).Append(", ");
+				stringBuilder.Append(OutputAgcMode == OutputAgcType.AgcTypeLowOnly || OutputAgcMode == OutputAgcType.AgcType2Band ? 1 : 0).Append(", ");
 				stringBuilder.Append(UserEqPosition).Append(", ");
 				stringBuilder.Append(XOverSwIdx).Append(", ");
 				stringBuilder.Append(ShelfSwLoGainIdx).Append(", ");
@@ -155,8 +157,8 @@ namespace WelraTia
 		private string BypassBandsToString()
 		{
 			string result = "";
-			// The three flags follow the same mapping as in ArmIndicesString. An unlisted mode
-			// returns an empty string, which leaves out all three lines.
+			// The same flags as ArmIndicesString, here in multiband, highband, midband order. An
+			// unlisted mode returns an empty string, which leaves out all three lines.
 			switch (OutputAgcMode)
 			{
 			case OutputAgcType.AgcType2Band:
