@@ -391,6 +391,7 @@ namespace WelraTia
             // User Headphones
             dict["HeadphonesMode"] = HeadphonesMode;
             dict["HeadphonesDelaySamples"] = HeadphonesDelaySamples;
+            dict["HeadphonesSideGainDb"] = HeadphonesSideGainDb;
             dict["HeadphonesBypass"] = HeadphonesBypass;
             dict["PitchShiftSemitones"] = PitchShiftSemitones;
             dict["PitchShiftMode"] = PitchShiftMode;
@@ -588,6 +589,7 @@ namespace WelraTia
                 // User Headphones
                 HeadphonesMode = (int)dict["HeadphonesMode"];
                 HeadphonesDelaySamples = (int)dict["HeadphonesDelaySamples"];
+                HeadphonesSideGainDb = (float)dict["HeadphonesSideGainDb"];
                 HeadphonesBypass = (bool)dict["HeadphonesBypass"];
                 PitchShiftSemitones = (int)dict["PitchShiftSemitones"];
                 PitchShiftMode = (int)dict["PitchShiftMode"];

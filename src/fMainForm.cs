@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.IO.Ports;
-using DPSAuthentication;
+using DPSAuth = SOLROTIAAuthentication.SOLROTIAAuth;
 using WelraTia.Properties;
 using WelraTia.Custom_Controls;
 using MovablePython;
