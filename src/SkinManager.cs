@@ -6,7 +6,7 @@ namespace WelraTia
     public sealed class SkinManager
     {
         /// <summary>
-        /// This always ends in a backslash, so the image file names can be appended to it directly.
+        /// This always ends in a path separator, so the image file names can be appended to it directly.
         /// </summary>
         private string fSkinPath;
         /// <summary>
@@ -27,12 +27,12 @@ namespace WelraTia
                 // value changes only if other code saves the settings.
                 global::WelraTia.Properties.Settings.Default.SkinName = "SOLROTIA Light Theme";
             }
-            fSkinPath = SkinsDir() + fSkinName + "\\";
+            fSkinPath = SkinsDir() + fSkinName + System.IO.Path.DirectorySeparatorChar;
             // This falls back to whichever folder Skins() lists first. Each call to Skins()
             // rescans the disk, so this block reads the directory up to three times.
             if (!System.IO.Directory.Exists(fSkinPath) && Skins().Count > 0)
             {
-                fSkinPath = SkinsDir() + Skins()[0] + "\\";
+                fSkinPath = SkinsDir() + Skins()[0] + System.IO.Path.DirectorySeparatorChar;
                 global::WelraTia.Properties.Settings.Default.SkinName = Skins()[0];
             }
             if (!System.IO.Directory.Exists(fSkinPath))
@@ -60,10 +60,9 @@ namespace WelraTia
 
         public static string SkinsDir()
         {
-            // BaseDirectory normally ends in a separator, so the result contains a doubled
-            // backslash, for example "C:\App\\Skins\". Windows path handling accepts this, and the
-            // result always ends in a separator so a folder name can be appended directly.
-            return AppDomain.CurrentDomain.BaseDirectory + "\\Skins\\";
+            // Built with the platform's separator (Image.FromFile under Mono rejects backslashes).
+            // The result always ends in a separator so a folder name can be appended directly.
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Skins") + System.IO.Path.DirectorySeparatorChar;
         }
 
         /// <summary>

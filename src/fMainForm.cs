@@ -46,6 +46,9 @@ namespace WelraTia
             DPSDriverManager.Instance.Create();
             
             BackgroundImage = SkinManager.Instance.MainBackground;
+            // The menu bar's Transparent back colour shows this image on Windows only; Mono paints
+            // its own light bar under the skin's label colour unless the bar has the image too.
+            fMainMenu.BackgroundImage = BackgroundImage;
             this.Icon = Resources.DPSWrench;
             foreach(ToolStripMenuItem topItem in fMainMenu.Items)
             {
@@ -1268,6 +1271,9 @@ namespace WelraTia
         {
             ActivateForm activationPopup = new ActivateForm();
             activationPopup.ShowDialog();
+            // Disposed at once: left to the finalizer, under Mono its message box's finalizer can
+            // lay out this form after its fonts are gone and stop the program.
+            activationPopup.Dispose();
             // The status is re-read after the dialog closes, so a successful or failed activation
             // shows at once.
             fTuningInfoPanel.ActivationStatus.Text = DpsCreds.IsActivated ? Resources.ActivatedForLocal : Resources.NotActivatedForLocal;

@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WelraTia.Tests
+{
+    // Needs DISPLAY (Xvfb) and the driver stand-in beside the program (no shadow copy).
+    public class StartTests
+    {
+        [Fact]
+        public void CredentialsAreStoredEncipheredAndReadBack()
+        {
+            DpsCreds.Email = "tuner@example.org";
+            Credential.Default.Reload();
+            Assert.NotEqual("tuner@example.org", Credential.Default.Email);
+            Assert.Equal("tuner@example.org", DpsCreds.Email);
+            Assert.False(DpsCreds.IsActivated);
+            DpsCreds.Email = "";
+        }
+
+        [Fact]
+        public void ActivationIsRefused()
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            string caption = null;
+            var form = new ActivateForm();
+            Set(form, "fEmailText", "tuner@example.org");
+            Set(form, "fPasswordText", "ABCD-1234");
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && !before.Contains(f) && f.Visible);
+                if (box != null)
+                {
+                    caption = box.Text;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            typeof(ActivateForm).GetMethod("OnActivateClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            timer.Dispose();
+            form.Dispose();
+            Assert.Equal("Error", caption);
+            Assert.False(DpsCreds.IsActivated);
+            Assert.Equal("", DpsCreds.Email);
+        }
+
+        [Fact]
+        public void AltDigitBringsItsWindowForward()
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var main = new fMainForm();
+            main.Show();
+            main.fParamControlForm.WindowState = FormWindowState.Minimized;
+            var msg = Message.Create(main.Handle, 0x104, (IntPtr)Keys.D1, (IntPtr)0x20000001); // WM_SYSKEYDOWN, Alt held
+            Assert.True(Application.FilterMessage(ref msg));
+            Assert.Equal(FormWindowState.Normal, main.fParamControlForm.WindowState);
+            main.Dispose();
+            foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())
+            {
+                f.Dispose();
+            }
+            msg = Message.Create(IntPtr.Zero, 0x104, (IntPtr)Keys.D1, (IntPtr)0x20000001);
+            Assert.False(Application.FilterMessage(ref msg));
+        }
+
+        static void Set(Form form, string field, string text)
+        {
+            ((TextBox)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = text;
+        }
+    }
+}
