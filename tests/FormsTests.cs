@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WelraTia.Custom_Controls;
 using Xunit;
+using static WelraTia.Tests.TestUtil;
 
 namespace WelraTia.Tests
 {
@@ -15,43 +16,9 @@ namespace WelraTia.Tests
             get { return GlobalState.Instance; }
         }
 
-        static T Find<T>(Control root, Func<T, bool> match) where T : Control
-        {
-            foreach (Control c in root.Controls)
-            {
-                T found = (c is T && match((T)c)) ? (T)c : Find(c, match);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         static Button ButtonOf(Control root, string text)
         {
             return Find<Button>(root, b => b.Text == text);
-        }
-
-        /// <summary>
-        /// Runs act on the first visible form that is not one of those open now, once it appears
-        /// (a modal dialog shown by the code under test).
-        /// </summary>
-        static Timer WhenDialogOpens(Action<Form> act)
-        {
-            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !before.Contains(f));
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    act(dialog);
-                }
-            };
-            timer.Start();
-            return timer;
         }
 
         [Fact]

@@ -23,24 +23,14 @@ namespace WelraTia.Tests
         [Fact]
         public void ActivationIsRefused()
         {
-            var before = Application.OpenForms.Cast<Form>().ToList();
             string caption = null;
             var form = new ActivateForm();
             Set(form, "fEmailText", "tuner@example.org");
             Set(form, "fPasswordText", "ABCD-1234");
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            using (TestUtil.WhenDialogOpens(box => { caption = box.Text; box.Close(); }))
             {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && !before.Contains(f) && f.Visible);
-                if (box != null)
-                {
-                    caption = box.Text;
-                    box.Close();
-                }
-            };
-            timer.Start();
-            typeof(ActivateForm).GetMethod("OnActivateClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-            timer.Dispose();
+                typeof(ActivateForm).GetMethod("OnActivateClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
             form.Dispose();
             Assert.Equal("Error", caption);
             Assert.False(DpsCreds.IsActivated);
