@@ -6,7 +6,14 @@ BIN="$(cd "$(dirname "$0")" && pwd)/src/bin/Debug"
 # The program changes its working folder before it loads the file, so a relative path is made whole.
 [ -f "$1" ] && { F="$(realpath "$1")"; shift; set -- "$F" "$@"; }
 
-# Stand-in boards (started in the background) and LD_PRELOAD go here, before the program starts.
+# The stand-in boards of stubs/ (see README.md) run in the background while the program runs, with their logs
+# beside the program; LD_PRELOAD lets Mono's SerialPort open the serial boards' pseudo-terminals.
+"$BIN/armboard" /dev/ttyUSB7 2>"$BIN/armboard.log" &
+"$BIN/melvibexboard" /dev/ttyUSB8 2>"$BIN/melvibex.log" &
+"$BIN/melvibexcevaboard" /dev/ttyUSB9 2>"$BIN/ceva.log" &
+"$BIN/j6board" 2>"$BIN/j6board.log" &
+trap 'kill $(jobs -p) 2>/dev/null' EXIT
+export LD_PRELOAD="$BIN/libptypreload.so"
 
 if [ -n "$DISPLAY" ]; then
     mono "$BIN/WelraTia.exe" "$@"
