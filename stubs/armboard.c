@@ -77,7 +77,7 @@ static int meter(int i)
     double t = ts.tv_sec + ts.tv_nsec / 1e9;
     double in = -12 + 10 * sin(1.6 * t + (i & 1) * 0.7) + dB(P[1], 80);
     if (i < 6)
-        return fDps ? 255 - level(-reduction(in, agc[i / 2])) : 0;
+        return fDps ? level(-reduction(in, agc[i / 2])) : 255;  /* gain: 255 = no reduction */
     if (i < 8) {
         double out = in;
         if (fDps)
@@ -89,7 +89,7 @@ static int meter(int i)
     if (i < 10)
         return fLevels ? level(in) : 0;
     if (i == 10)
-        return fSw && P[109] == 0 ? 255 - level(-reduction(in + dB(P[77], 24), 71)) : 0;
+        return fSw && P[109] == 0 ? level(-reduction(in + dB(P[77], 24), 71)) : 255;
     if (i == 11) {
         double boost = (-10 - in) / 2;  /* tenths of a dB, up to the max boost */
         return P[85] == 0 && boost > 0 ? (int)(10 * fmin(boost, P[89] > 25 ? 25 : P[89])) : 0;

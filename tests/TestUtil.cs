@@ -52,9 +52,12 @@ namespace WelraTia.Tests
     sealed class TestBoard : IDisposable
     {
         readonly Process fProcess;
+        readonly string fArg;
 
         public TestBoard(string program, string arg)
         {
+            fArg = arg;
+            RemoveLink();
             fProcess = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program), arg)
             {
                 UseShellExecute = false,
@@ -96,6 +99,16 @@ namespace WelraTia.Tests
             {
                 fProcess.Kill();
                 fProcess.WaitForExit();
+            }
+            RemoveLink();
+        }
+
+        /// <summary>A killed serial board leaves its port link behind, which would look ready to the next board.</summary>
+        void RemoveLink()
+        {
+            if (fArg.StartsWith("/dev/"))
+            {
+                File.Delete(fArg);
             }
         }
     }
