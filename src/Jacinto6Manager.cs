@@ -678,9 +678,9 @@ namespace WelraTia
 
         public UInt16 MapRatio(float ratio)
         {
-            // Stores tenths as an integer, so 2.5 becomes 25. The fraction beyond one decimal
-            // place is dropped. The same encoding is used for Q and delays.
-            return (UInt16)(ratio * 10.0);
+            // Stores tenths as an integer, so 2.5 becomes 25, rounded to the nearest tenth (a
+            // float 1.4 is 13.99... tenths). The same encoding is used for Q and delays.
+            return (UInt16)(ratio * 10.0 + 0.5);
         }
 
         public float UnMapRatio(UInt16 ratio)

@@ -85,10 +85,10 @@ static void defaults(unsigned char *b)
         "LRFilter1.frequency=200 LRFilter1.isLowPass=1 LRFilter2.frequency=2000 LRFilter3.frequency=2000 "
         "LRFilter3.isLowPass=1 LRFilter4.frequency=200 shelfFilter1.isLowShelf=1 shelfFilter3.isLowShelf=1 "
         "shelfFilterSwLo.isLowShelf=1 xoverSwLo.frequency=200 xoverSwLo.isLowPass=1 xoverSwHi.frequency=200 "
-        "compressor1.threshold=3163 compressor2.threshold=1779 compressor3.threshold=1000 "
-        "compressorSw.threshold=3163 bypassSw=1 noiseGateRelease=20 noiseGateFloor=10 noiseGateThreshold=99 "
-        "noiseGateHold=5 bellFilter1.frequency=28 bellFilter2.frequency=63 bellFilter3.frequency=125 "
-        "bellFilter4.frequency=250 bellFilter5.frequency=500 bellFilter6.frequency=1000 "
+        "compressor1.threshold=3162 compressor2.threshold=1778 compressor3.threshold=1000 "
+        "compressorSw.threshold=3162 bypassSw=1 noiseGateRelease=20 noiseGateHysteresis=100 "
+        "noiseGateFloor=10 noiseGateThreshold=99 noiseGateHold=5 bellFilter1.frequency=28 bellFilter2.frequency=63 "
+        "bellFilter3.frequency=125 bellFilter4.frequency=250 bellFilter5.frequency=500 bellFilter6.frequency=1000 "
         "bellFilter7.frequency=2000 bellFilter8.frequency=4000 bellFilter9.frequency=8000 "
         "bellFilter10.frequency=12500 bellFilter11.frequency=800 bellFilter12.frequency=900 ";
     char n[48];
