@@ -468,6 +468,9 @@ namespace WelraTia
             // old ones, and the error is only written to the console.
             try
             {
+                // The flow mode goes first: while a 1.1 flow is still set, the parameter window
+                // refuses the 2-band or full-band AGC of the state coming in, with a warning.
+                SignalFlowMode = (SignalFlowModes)dict["SignalFlowMode"];
                 // Output Type
                 OutputAgcType Mode = (OutputAgcType) dict["OutputAgcMode"];
                 // The "Low Only" mode boots with the 2 band setting.
@@ -635,8 +638,7 @@ namespace WelraTia
                 VirtualBassThresh = (int)dict["VirtualBassThresh"];
                 NoiseGateBypass = (bool)dict["NoiseGateBypass"];
                 // Enum fields are unboxed to their own enum types and must be stored as those
-                // types.
-                SignalFlowMode = (SignalFlowModes)dict["SignalFlowMode"];
+                // types (SignalFlowMode is restored first, above).
                 // These two indices are floats, unlike most other indices, and must be stored as
                 // floats.
                 ResonantLpfFreqIdx = (float)dict["ResonantLpfFreqIdx"];

@@ -89,9 +89,18 @@ namespace WelraTia
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        // Under Mono, bound controls ignore a named change and read their values again only on
+        // the list reset of their BindingSource, which a change with no name raises; .NET follows
+        // the named change itself.
+        static readonly bool fIsMono = Type.GetType("Mono.Runtime") != null;
+
         private void NotifyPropertyChanged(string name)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+            if (fIsMono)
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
+            }
         }
 
         #endregion

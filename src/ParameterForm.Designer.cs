@@ -186,11 +186,12 @@ namespace WelraTia {
             fHiRatioSlider.DataBindings.Add("CurValue", src, "Ratio3Idx", false, DataSourceUpdateMode.Never);
             fHiMakeupGainSlider.DataBindings.Add("CurValue", src, "MakeupGain3Idx", false, DataSourceUpdateMode.Never);
 
+            // The pads bind through src like the sliders, so under Mono they follow its resets too.
             foreach (var a in Controls.OfType<EQPadReadout>()) {
                 int ndx = Convert.ToInt16(a.Tag) + 1;
-                a.DataBindings.Add("CurValX", fDpsParams, "FcIdx" + ndx, false, DataSourceUpdateMode.Never);
-                a.DataBindings.Add("CurValY", fDpsParams, "GainIdx" + ndx, false, DataSourceUpdateMode.Never);
-                a.DataBindings.Add("CurValQ", fDpsParams, "QIdx" + ndx, false, DataSourceUpdateMode.Never);
+                a.DataBindings.Add("CurValX", src, "FcIdx" + ndx, false, DataSourceUpdateMode.Never);
+                a.DataBindings.Add("CurValY", src, "GainIdx" + ndx, false, DataSourceUpdateMode.Never);
+                a.DataBindings.Add("CurValQ", src, "QIdx" + ndx, false, DataSourceUpdateMode.Never);
             }
         }
 

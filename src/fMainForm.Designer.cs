@@ -459,7 +459,7 @@ namespace WelraTia
             new System.Windows.Forms.ToolStripSeparator(),
             new System.Windows.Forms.ToolStripMenuItem("Melvibex 4.1") { DropDown = this.fMelvibexPortsMenu },
             new System.Windows.Forms.ToolStripMenuItem("Melvibex CEVA") { DropDown = this.fMelvibexCevaPortsMenu },
-            new System.Windows.Forms.ToolStripMenuItem("Pull Melvibex Data", null, this.OnPullMelvibexDataClicked),
+            this.fPullMelvibexDataMenu = new System.Windows.Forms.ToolStripMenuItem("Pull Melvibex Data", null, this.OnPullMelvibexDataClicked),
             new System.Windows.Forms.ToolStripSeparator(),
             new System.Windows.Forms.ToolStripMenuItem("Jacinto 6 (TI)", null, this.OnJacinto6Selected)});
             this.fPlatformMenu.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -873,6 +873,7 @@ namespace WelraTia
         private Custom_Controls.CustomLabel customLabel1;
         public System.Windows.Forms.ToolStripMenuItem fVirtualBassMenuItem;
         private System.Windows.Forms.ToolStripMenuItem fPullArmDataMenu;
+        private System.Windows.Forms.ToolStripMenuItem fPullMelvibexDataMenu;
         private System.Windows.Forms.ToolStripMenuItem daltazaBridgeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem dPSConnectToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem dSPDisconnectToolStripMenuItem;

@@ -63,6 +63,9 @@ namespace WelraTia
             //Event handlers
             DevicesMgr.DpsEnabled           += OnDpsEnabled;
             SerialArmManager.ConnStatusUpdate += OnConnStatus;
+            SerialMelvibexManager.ConnStatusUpdate += OnConnStatus;
+            MelvibexCevaManager.ConnStatusUpdate += OnConnStatus;
+            Jacinto6Manager.ConnStatusUpdate += OnConnStatus;
 
             //Instantiate forms
             fParamControlForm   = new ParameterForm();
@@ -840,6 +843,9 @@ namespace WelraTia
             // connections, the two types OnPullArmDataClicked reads from.
             fPullArmDataMenu.Enabled = DevicesMgr.CurrentDeviceType == DevicesMgr.DeviceTypes.DeviceTypeSerialArm ||
                                        DevicesMgr.CurrentDeviceType == DevicesMgr.DeviceTypes.DeviceTypeDaltazaBridge;
+            // Pulling Melvibex data reads the 4.1 board only; with it closed the empty reply would set
+            // every preset's user gain to 0 dB.
+            fPullMelvibexDataMenu.Enabled = DevicesMgr.CurrentDeviceType == DevicesMgr.DeviceTypes.DeviceTypeMelvibex4Pt1;
         }
 
         void OnSerialPortSelected(object sender, EventArgs eArgs)
@@ -1230,12 +1236,26 @@ namespace WelraTia
 
         void OnHelpOnline(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://help.example/dps-tuning-software-help");
+            OpenWebPage("http://help.example/dps-tuning-software-help");
         }
 
         void OnHelpTuning(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://help.example/dps-tuning-school");
+            OpenWebPage("http://help.example/dps-tuning-school");
+        }
+
+        // Where no program opens web pages (a Linux machine without a browser) the start throws;
+        // the message is shown instead of stopping the program.
+        void OpenWebPage(string url)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(url);
+            }
+            catch (Exception ex)
+            {
+                DpsMessages.ShowErrorMsg(ex.Message);
+            }
         }
 
         void OnCheckForUpdate(object sender, EventArgs e)
