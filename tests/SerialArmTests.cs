@@ -23,9 +23,10 @@ namespace WelraTia.Tests
             int old = cur.InputGainIdx;
             cur.InputGainIdx = index;
             DevicesMgr.SetGlobalInputGain(0);
-            cur.InputGainIdx = old;
             var back = new DpsParamData();
-            return back.SetCurrentStateFromArmData(getUiState()) == 0 ? back.InputGainIdx : -1;
+            int read = back.SetCurrentStateFromArmData(getUiState()) == 0 ? back.InputGainIdx : -1;
+            cur.InputGainIdx = old;
+            return read;
         }
 
         [Fact]
