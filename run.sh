@@ -8,11 +8,11 @@ BIN="$(cd "$(dirname "$0")" && pwd)/src/bin/Debug"
 
 # The stand-in boards of stubs/ (see README.md) run in the background while the program runs, with their logs
 # beside the program; LD_PRELOAD lets Mono's SerialPort open the serial boards' pseudo-terminals.
-"$BIN/armboard" /dev/ttyUSB7 2>"$BIN/armboard.log" &
-"$BIN/melvibexboard" /dev/ttyUSB8 2>"$BIN/melvibex.log" &
-"$BIN/melvibexcevaboard" /dev/ttyUSB9 2>"$BIN/ceva.log" &
-"$BIN/j6board" 2>"$BIN/j6board.log" &
-trap 'kill $(jobs -p) 2>/dev/null' EXIT
+"$BIN/armboard" /dev/ttyUSB7 2>"$BIN/armboard.log" & BOARDS="$!"
+"$BIN/melvibexboard" /dev/ttyUSB8 2>"$BIN/melvibex.log" & BOARDS="$BOARDS $!"
+"$BIN/melvibexcevaboard" /dev/ttyUSB9 2>"$BIN/ceva.log" & BOARDS="$BOARDS $!"
+"$BIN/j6board" 2>"$BIN/j6board.log" & BOARDS="$BOARDS $!"
+trap 'kill $BOARDS 2>/dev/null' EXIT
 export LD_PRELOAD="$BIN/libptypreload.so"
 
 if [ -n "$DISPLAY" ]; then
