@@ -1,24 +1,13 @@
-using System.Reflection;
 using System.Windows.Forms;
 using WelraTia.Custom_Controls;
 using Xunit;
+using static WelraTia.Tests.TestUtil;
 
 namespace WelraTia.Tests
 {
     // Needs DISPLAY (Xvfb): drives the skinned controls of the parameter window as a user does.
     public class ControlsTests
     {
-        static T Field<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        // Calls the control's own handler, as the message loop does for the event.
-        static void Send(Control c, string handler, object args)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { args });
-        }
-
         static void Mouse(Control c, string handler, int x, int y)
         {
             Send(c, handler, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -24,12 +23,11 @@ namespace WelraTia.Tests
             var before = Application.OpenForms.Cast<Form>().ToList();
             var main = new fMainForm();
             main.Show();
-            Func<string, object> field = name => typeof(fMainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-            var platform = (ToolStripMenuItem)field("fPlatformMenu");
+            var platform = TestUtil.Field<ToolStripMenuItem>(main, "fPlatformMenu");
             platform.ShowDropDown();
-            string[] outputs = ((ContextMenuStrip)field("fOutputDeviceMenu")).Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-            string[] fixedOutputs = ((ContextMenuStrip)field("fOutputFixedMenu")).Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
-            bool localEnabled = ((ToolStripMenuItem)field("fLocalMenuItem")).Enabled || ((ToolStripMenuItem)field("fLocalFixedMenuItem")).Enabled;
+            string[] outputs = TestUtil.Field<ContextMenuStrip>(main, "fOutputDeviceMenu").Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+            string[] fixedOutputs = TestUtil.Field<ContextMenuStrip>(main, "fOutputFixedMenu").Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+            bool localEnabled = TestUtil.Field<ToolStripMenuItem>(main, "fLocalMenuItem").Enabled || TestUtil.Field<ToolStripMenuItem>(main, "fLocalFixedMenuItem").Enabled;
             platform.HideDropDown();
             main.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList())

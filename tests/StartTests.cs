@@ -58,7 +58,7 @@ namespace WelraTia.Tests
 
         static void Set(Form form, string field, string text)
         {
-            ((TextBox)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = text;
+            TestUtil.Field<TextBox>(form, field).Text = text;
         }
     }
 }

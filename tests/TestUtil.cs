@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -10,6 +11,18 @@ namespace WelraTia.Tests
 {
     static class TestUtil
     {
+        /// <summary>A field of a window or control, as its designer part declares it.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Calls the control's own handler (OnClick, OnKeyDown, ...), as the message loop does for the event.</summary>
+        public static void Send(Control c, string handler, object args)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { args });
+        }
+
         public static T Find<T>(Control root, Func<T, bool> match) where T : Control
         {
             foreach (Control c in root.Controls)

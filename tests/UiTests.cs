@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelraTia.Custom_Controls;
 using Xunit;
+using static WelraTia.Tests.TestUtil;
 using Types = WelraTia.DevicesMgr.DeviceTypes;
 
 namespace WelraTia.Tests
@@ -12,14 +12,9 @@ namespace WelraTia.Tests
     // Needs DISPLAY (Xvfb): the main window is started as Program.Main starts it, with no target.
     public class UiTests
     {
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-        }
-
         static void Click(Control c)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+            Send(c, "OnClick", EventArgs.Empty);
         }
 
         /// <summary>Runs act on a shown main window (started with file, if any), then closes every window it opened.</summary>
