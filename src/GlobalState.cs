@@ -358,6 +358,7 @@ namespace WelraTia
         // *.c
         public String SaveArmIndicesFile()
         {
+            UpdateSavedFromCurParamData();
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.DefaultExt = "c";
             saveFileDialog.Filter = "Indices file (.c)|*.c";
@@ -432,6 +433,7 @@ namespace WelraTia
         // *.c
         public String SaveDaltazaIndicesFile()
         {
+            UpdateSavedFromCurParamData();
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.DefaultExt = "c";
             saveFileDialog.Filter = "Indices file (.c)|*.c";
@@ -521,6 +523,7 @@ namespace WelraTia
 
         public int ExportToMStar(String outDir, String memAddress)
         {
+            UpdateSavedFromCurParamData();
             String profilesDir = Path.Combine(outDir, "dps_profiles");
             String armIndicesDir = Path.Combine(outDir, "includes");
             String scriptDir = Path.Combine(outDir, "scripts");
@@ -794,6 +797,33 @@ namespace WelraTia
             return returnName;
         }
  
+        // Update cache of the presets with updated data from curParam
+        private void UpdateSavedFromCurParamData()
+        {
+            Dictionary<string, object> snapshot = this.CurParamData.SnapshotOfCurState();
+            Dictionary<string, object> swSnapshot = this.CurParamData.SwSnapshotOfCurState();
+            if (1 == this.SelectedPresetIdx)
+            {
+                this.Saved1ParamData.SetCurStateFromSnapshot(snapshot);
+                this.Saved1ParamData.SwSetCurStateFromSnapshot(swSnapshot);
+            }
+            else if (2 == this.SelectedPresetIdx)
+            {
+                this.Saved2ParamData.SetCurStateFromSnapshot(snapshot);
+                this.Saved2ParamData.SwSetCurStateFromSnapshot(swSnapshot);
+            }
+            else if (3 == this.SelectedPresetIdx)
+            {
+                this.Saved3ParamData.SetCurStateFromSnapshot(snapshot);
+                this.Saved3ParamData.SwSetCurStateFromSnapshot(swSnapshot);
+            }
+            else if (4 == this.SelectedPresetIdx)
+            {
+                this.Saved4ParamData.SetCurStateFromSnapshot(snapshot);
+                this.Saved4ParamData.SwSetCurStateFromSnapshot(swSnapshot);
+            }
+        }
+
         public String SaveAppState(Stream stream = null)
         {
             String returnName = "";
@@ -813,29 +843,7 @@ namespace WelraTia
 
             if (stream != null)
             {
-                // Update cache of the presets with updated data from curParam
-                Dictionary<string, object> snapshot = this.CurParamData.SnapshotOfCurState();
-                Dictionary<string, object> swSnapshot = this.CurParamData.SwSnapshotOfCurState();
-                if (1 == this.SelectedPresetIdx)
-                {
-                    this.Saved1ParamData.SetCurStateFromSnapshot(snapshot);
-                    this.Saved1ParamData.SwSetCurStateFromSnapshot(swSnapshot);
-                }
-                else if (2 == this.SelectedPresetIdx)
-                {
-                    this.Saved2ParamData.SetCurStateFromSnapshot(snapshot);
-                    this.Saved2ParamData.SwSetCurStateFromSnapshot(swSnapshot);
-                }
-                else if (3 == this.SelectedPresetIdx)
-                {
-                    this.Saved3ParamData.SetCurStateFromSnapshot(snapshot);
-                    this.Saved3ParamData.SwSetCurStateFromSnapshot(swSnapshot);
-                }
-                else if (4 == this.SelectedPresetIdx)
-                {
-                    this.Saved4ParamData.SetCurStateFromSnapshot(snapshot);
-                    this.Saved4ParamData.SwSetCurStateFromSnapshot(swSnapshot);
-                }
+                UpdateSavedFromCurParamData();
 
                 // Save all to single dictionary
                 Dictionary<string, object> dict = new Dictionary<string, object>();

@@ -236,7 +236,10 @@ namespace WelraTia
                     Settings.Default.LastFileLoaded = loadedFileName;
                     DevicesMgr.LoadDpsParams(fDpsParams, GlobalState.Instance.SelectedPresetIdx);
                     OnNotesMenu(this, EventArgs.Empty);
-                    RestoreAllWindowStates();
+                    if (loadedFileName.Length > 0)
+                    {
+                        RestoreAllWindowStates();
+                    }
 
                     if (fMetersEnabledMenu.Checked)
                     {
@@ -1208,10 +1211,10 @@ namespace WelraTia
                 if (this.InvokeRequired)
                 {
                     // Status updates can arrive from SerialArmManager callbacks on another thread.
-                    // Label changes are then marshalled to the UI thread; each Invoke blocks until
-                    // done.
-                    fTuningInfoPanel.PlatformStatus.Invoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.ForeColor = SkinManager.Instance.SkinFonts.LabelFontColor; });
-                    fTuningInfoPanel.PlatformStatus.Invoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.Text = Resources.ConnNormal; });
+                    // Label changes are then posted to the UI thread with BeginInvoke, which does not
+                    // wait for it.
+                    fTuningInfoPanel.PlatformStatus.BeginInvoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.ForeColor = SkinManager.Instance.SkinFonts.LabelFontColor; });
+                    fTuningInfoPanel.PlatformStatus.BeginInvoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.Text = Resources.ConnNormal; });
                 }
                 else
                 {
@@ -1223,8 +1226,8 @@ namespace WelraTia
             {
                 if (this.InvokeRequired)
                 {
-                    fTuningInfoPanel.PlatformStatus.Invoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.ForeColor = Color.Red; });
-                    fTuningInfoPanel.PlatformStatus.Invoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.Text = Resources.ConnError; });
+                    fTuningInfoPanel.PlatformStatus.BeginInvoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.ForeColor = Color.Red; });
+                    fTuningInfoPanel.PlatformStatus.BeginInvoke((MethodInvoker)delegate { fTuningInfoPanel.PlatformStatus.Text = Resources.ConnError; });
                 }
                 else
                 {

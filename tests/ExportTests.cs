@@ -71,6 +71,13 @@ namespace WelraTia.Tests
             Assert.Equal(a.MelvibexCevaParamString(true) + b.MelvibexCevaParamString(true) + c.MelvibexCevaParamString(false) + d.MelvibexCevaParamString(false),
                          SaveAs("ceva.dat", State.ExportToMelvibexCeva));
 
+            string edited = b.ArmIndicesString(), stored = a.ArmIndicesString();
+            foreach (var indices in new[] { SaveAs("arm.c", State.SaveArmIndicesFile), SaveAs("daltaza.c", State.SaveDaltazaIndicesFile) })
+            {
+                Assert.Contains("uint8_t preset_0[] = " + stored, indices);
+                Assert.Contains("uint8_t preset_1[] = " + edited, indices);
+            }
+
             string j6 = SaveAs("idps.c", State.ExportJacinto6Source);
             Assert.Contains("#define PresetA \\\n{ \\\n   44100, \\\n   25, /* inputGain */", j6);
             Assert.Contains("#define PresetB \\\n{ \\\n   44100, \\\n   398, /* inputGain */", j6);
@@ -90,6 +97,7 @@ namespace WelraTia.Tests
             // A's first fixed-point word (its input gain) is the first memory write of A's script.
             string bgva = File.ReadAllText(Path.Combine(fDir, "dps_profiles", "A.bgva"));
             Assert.StartsWith(State.Saved1ParamData.BgvaString(), bgva);
+            Assert.StartsWith(State.CurParamData.BgvaString(), File.ReadAllText(Path.Combine(fDir, "dps_profiles", "B.bgva")));
             int gain = int.Parse(bgva.Split('\n').SkipWhile(l => !l.StartsWith("Fixed-")).SkipWhile(l => l != "globalInputGain").ElementAt(1));
             string script = Path.Combine(fDir, "scripts", "A.txt");
             Assert.Contains("\nmw.l 0x20000000 0x" + gain.ToString("X8") + "\n", File.ReadAllText(script));

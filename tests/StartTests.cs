@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,6 +21,28 @@ namespace WelraTia.Tests
             Assert.Equal("tuner@example.org", DpsCreds.Email);
             Assert.False(DpsCreds.IsActivated);
             DpsCreds.Email = "";
+        }
+
+        [Fact]
+        public void StartSavesTheSettingsWithTheirDefaults()
+        {
+            // Program.Main saves the settings as it starts, into the user's folder that the next start reads.
+            string home = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
+            var start = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelraTia.exe")) { UseShellExecute = false };
+            start.EnvironmentVariables["XDG_DATA_HOME"] = home;
+            string saved = "";
+            using (var program = Process.Start(start))
+            {
+                for (int i = 0; i < 300 && !saved.Contains("</WelraTia.Properties.Settings>"); i++)
+                {
+                    Thread.Sleep(100);
+                    string file = Directory.Exists(home) ? Directory.GetFiles(home, "user.config", SearchOption.AllDirectories).FirstOrDefault() : null;
+                    saved = file != null ? File.ReadAllText(file) : "";
+                }
+                program.Kill();
+            }
+            Directory.Delete(home, true);
+            Assert.Matches("<setting name=\"Jacinto6IP\" serializeAs=\"String\">\\s*<value>127.0.0.1</value>", saved);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WelraTia.Custom_Controls;
 using Xunit;
@@ -61,6 +62,29 @@ namespace WelraTia.Tests
                 Assert.Equal(40, Field<VertSliderReadout>(main.fParamControlForm, "fInputGainSlider").CurValue);
             });
             File.Delete(file);
+
+            // A file that holds no state loads nothing, so the windows stay as they are.
+            File.WriteAllText(file, "");
+            WithMainWindow(file, main =>
+            {
+                Assert.True(main.Visible);
+                Assert.True(main.fParamControlForm.Visible);
+            });
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void StatusFromAnotherThreadDoesNotWaitForTheWindow()
+        {
+            WithMainWindow("", main =>
+            {
+                // A board manager raises its status on the meter thread while it holds its port, which
+                // the window's thread may be waiting for: the window's handler must not wait for it.
+                var raise = Task.Run(() => main.OnConnStatus(null, new ConnStatusArgs(DevicesMgr.ConnStatus.ConnStatusError)));
+                Assert.True(raise.Wait(3000));
+                Application.DoEvents();
+                Assert.Equal(Properties.Resources.ConnError, Field<TuningInfoPanel>(main, "fTuningInfoPanel").PlatformStatus.Text);
+            });
         }
 
         [Fact]

@@ -314,7 +314,7 @@ namespace WelraTia.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to You are currently using the {0} UI. Would you like to switch to the {1} UI?.
+        ///   Looks up a localized string similar to The new skin is used after a restart. Would you like to restart now?.
         /// </summary>
         internal static string SkinWarning {
             get {
