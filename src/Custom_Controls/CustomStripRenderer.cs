@@ -56,12 +56,12 @@ namespace WelraTia.Custom_Controls
             if (menuItem.Checked || menuItem.Selected)
             {
                 brush = fSelFgBrush;
-                menuItem.BackColor = SkinManager.Instance.SkinFonts.DropDownSelectedFgColor;
+                menuItem.ForeColor = SkinManager.Instance.SkinFonts.DropDownSelectedFgColor;
             }
             else
             {
                 brush = fFgBrush;
-                menuItem.BackColor = SkinManager.Instance.SkinFonts.DropDownFgColor;
+                menuItem.ForeColor = SkinManager.Instance.SkinFonts.DropDownFgColor;
             }
             StringFormat sf = new StringFormat();
             sf.Alignment = StringAlignment.Center;
