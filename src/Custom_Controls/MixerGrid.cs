@@ -41,9 +41,12 @@ namespace WelraTia.Custom_Controls
 			}
 			int rowHeight = Height / RowCount;
 
-			// Only the template height is set, so this height applies to rows created from the
-			// template afterwards.
+			// The template height applies to rows created afterwards; existing rows are set below.
 			RowTemplate.Height = rowHeight;
+			foreach (DataGridViewRow row in this.Rows)
+			{
+				row.Height = rowHeight;
+			}
 
 			foreach (DataGridViewColumn col in this.Columns)
 			{
@@ -68,18 +71,21 @@ namespace WelraTia.Custom_Controls
 			Rectangle gridRect = new Rectangle(0, 0, parentRect.Width, parentRect.Height);
 			if (this.Parent.BackgroundImage != null)
 			{
-				Bitmap b = new Bitmap(Parent.ClientRectangle.Width, Parent.ClientRectangle.Height);
-
-				Graphics gBack = Graphics.FromImage(b);
-
-				gBack.DrawImage(Parent.BackgroundImage, Parent.ClientRectangle);
-				// Copies that slice into the grid so its cells appear to show the parent through
-				// them.
-				graphics.DrawImage(b, gridRect, parentRect, GraphicsUnit.Pixel);
+				using (Bitmap b = new Bitmap(Parent.ClientRectangle.Width, Parent.ClientRectangle.Height))
+				using (Graphics gBack = Graphics.FromImage(b))
+				{
+					gBack.DrawImage(Parent.BackgroundImage, Parent.ClientRectangle);
+					// Copies that slice into the grid so its cells appear to show the parent through
+					// them.
+					graphics.DrawImage(b, gridRect, parentRect, GraphicsUnit.Pixel);
+				}
 			}
 			else
 			{
-				graphics.DrawRectangle(new Pen(Parent.BackColor), gridRect);
+				using (Pen p = new Pen(Parent.BackColor))
+				{
+					graphics.DrawRectangle(p, gridRect);
+				}
 			}
 			// Transparent cell colours let the background painted above show behind the cells.
 			SetCellsTransparent();
