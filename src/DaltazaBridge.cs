@@ -8,10 +8,9 @@ namespace WelraTia {
         private static readonly DaltazaBridge instance;
         static Mutex fMutex;
         /// <summary>
-        /// The same value is passed to the native calls as ulTimeOutMS, whose name says
-        /// milliseconds.
+        /// Five seconds, in the milliseconds that the native calls take as ulTimeOutMS.
         /// </summary>
-        static ulong kPortTimeoutSecs = 5;
+        static ulong kPortTimeoutSecs = 5 * 1000;
         static SerialArmManager fArmMgr;
 
         [DllImport("DaltazaBridge.dll")]
@@ -241,16 +240,15 @@ namespace WelraTia {
         }
 
         public string GetInfo() {
-            // The result is null when the read throws early, and GetString on null then throws
-            // here.
+            // The result is null when the read throws early, and is then taken as empty text.
             Byte[] infoData = GetVarLengthParamValue(SerialArmManager.ParamIndices.ParamIdxInfo);
-            return System.Text.Encoding.UTF8.GetString(infoData);
+            return System.Text.Encoding.UTF8.GetString(infoData ?? new Byte[0]);
         }
 
         public string GetNotes() {
             Byte[] notesData = GetVarLengthParamValue(SerialArmManager.ParamIndices.ParamIdxNotes);
             // Turns the device's LF line ends into CRLF for display in Windows controls.
-            return System.Text.Encoding.UTF8.GetString(notesData).Replace("\n", "\r\n");
+            return System.Text.Encoding.UTF8.GetString(notesData ?? new Byte[0]).Replace("\n", "\r\n");
         }
 
         public void LoadArmPreset(int preset) {
@@ -358,10 +356,12 @@ namespace WelraTia {
                 WriteToDevice(fArmMgr.fGetAllParamBytes, ref size, kPortTimeoutSecs);
                 Byte[] curChar = new Byte[1];
                 // Reads one byte at a time until 0xFF arrives. The terminator is queued as well,
-                // so the queue always ends in 255 unless a read throws.
+                // so the queue always ends in 255 unless a read fails or throws.
                 do {
                     size = 1; // wait for 1 single char
-                    ReadFromDevice(curChar, ref size, kPortTimeoutSecs);
+                    if (ReadFromDevice(curChar, ref size, kPortTimeoutSecs) != 0 || size != 1) {
+                        break;
+                    }
                     retValue.Enqueue((int)curChar[0]);
                 } while (curChar[0] != 0xFF);
             }
