@@ -416,11 +416,10 @@ namespace WelraTia
                 }
                 AttackSwIdx = int.Parse(sr.ReadLine());
                 ReleaseSwIdx = int.Parse(sr.ReadLine()) / 5;
-                // The stereo-widening makeup gain and threshold use an offset of 104.5 rather than
-                // 104. Math.Round then sees values ending in .5, so with the default banker's
-                // rounding 0 dB makeup gives (-24) + 104.5 = 80.5, which rounds to 80.
-                MakeupGainSwIdx = (int)Math.Round(((DpsCoeffTables.LinearToDecibel(float.Parse(sr.ReadLine())) - 12.0f) * 2.0f) + 104.5f);
-                ThreshSwIdx = (int)Math.Round(104.5f + (DpsCoeffTables.LinearToDecibel(float.Parse(sr.ReadLine())) * 2.0f));
+                // The stereo-widening makeup gain and threshold use the same offset of 104 as the
+                // other makeup gains, so 0 dB makeup gives (-24) + 104 = 80.
+                MakeupGainSwIdx = (int)Math.Round(((DpsCoeffTables.LinearToDecibel(float.Parse(sr.ReadLine())) - 12.0f) * 2.0f) + 104.0f);
+                ThreshSwIdx = (int)Math.Round(104.0f + (DpsCoeffTables.LinearToDecibel(float.Parse(sr.ReadLine())) * 2.0f));
                 RatioSwIdx = Math.Max(0, Array.IndexOf<float>(DpsCoeffTables.ratioArray, float.Parse(sr.ReadLine())));
                 sr.ReadLine();
 

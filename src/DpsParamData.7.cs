@@ -305,10 +305,10 @@ namespace WelraTia
                     AttackSwIdx = vals.Dequeue();
                     ReleaseSwIdx = vals.Dequeue() / 5;
 
-                    // This offset is 104.5 instead of 104, so the result is half an index step
-                    // above the other makeup gains before rounding.
-                    MakeupGainSwIdx = (Int32)Math.Round((DpsCoeffTables.LinearToDecibel(FixedToFloat(vals.Dequeue(), DPS_Q19)) - 12) * 2 + 104.5f);
-                    ThreshSwIdx = (Int32)Math.Round(104.5f + DpsCoeffTables.LinearToDecibel(FixedToFloat(vals.Dequeue(), DPS_Q23)) * 2);
+                    // This offset is 104, the same as the other makeup gains, since Math.Round
+                    // already rounds to the nearest index.
+                    MakeupGainSwIdx = (Int32)Math.Round((DpsCoeffTables.LinearToDecibel(FixedToFloat(vals.Dequeue(), DPS_Q19)) - 12) * 2 + 104);
+                    ThreshSwIdx = (Int32)Math.Round(104 + DpsCoeffTables.LinearToDecibel(FixedToFloat(vals.Dequeue(), DPS_Q23)) * 2);
                     RatioSwIdx = Math.Max(0, Array.IndexOf(DpsCoeffTables.ratioArray, (float)vals.Dequeue()));
                     vals.Dequeue();
 

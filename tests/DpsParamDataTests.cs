@@ -18,6 +18,7 @@ namespace WelraTia.Tests
             d.FcIdx3 = 20; d.QIdx3 = 12; d.GainIdx3 = 40; d.SetBypassForTag(true, 5);
             d.OutputAgcMode = Agc.AgcType3Band;
             d.XOverSwIdx = 20; d.LoGainSwIdx = 30; d.SGainSwIdx = 36; d.ShelfSwLoGainIdx = 30; d.RatioSwIdx = 2;
+            d.MakeupGainSwIdx = 81; d.ThreshSwIdx = 85;
             d.SignalFlowMode = DpsParamData.SignalFlowModes.SignalFlow2Pt1;
             d.HighAgcMode = DpsParamData.HighAgcModes.HighAgcOutput;
             d.Agc2ReleaseMode = 1; d.Agc3LookAhead = true;

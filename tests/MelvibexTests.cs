@@ -26,6 +26,9 @@ namespace WelraTia.Tests
                     cur.GainIdx3 = 30;
                     DevicesMgr.SetCompressorThresholdDb(0, cur.Thresh1Db);
                     DevicesMgr.SetBellFilterGainDb(2, 3);
+                    cur.MakeupGainSwIdx = 81;
+                    DevicesMgr.SetStereoCompressorMakeupGainDb(0, cur.MakeupGainSwDbVal);
+                    cur.MakeupGainSwIdx = 80;
 
                     // The window opens on preset 1, reading it from the board; preset 2 is then pulled
                     // into the current parameters as Pull Melvibex Data does.
@@ -41,6 +44,7 @@ namespace WelraTia.Tests
                         form.SuspendBinding = true;
                         Assert.Equal(90, thresh);
                         Assert.Equal(30, bandGain);
+                        Assert.Equal(81, cur.MakeupGainSwIdx);
                     }
                 }
                 finally
