@@ -636,6 +636,7 @@ namespace WelraTia
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    return returnName;
                 }
                 returnName = Path.GetFileName(saveFileDialog.FileName);
             }
@@ -693,6 +694,7 @@ namespace WelraTia
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    return returnName;
                 }
                 returnName = Path.GetFileName(saveFileDialog.FileName);
             }
@@ -759,6 +761,7 @@ namespace WelraTia
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.Message);
+                    return returnName;
                 }
                 returnName = Path.GetFileName(saveFileDialog.FileName);
             }
@@ -901,6 +904,27 @@ namespace WelraTia
 
         private void SetAppStateFromDict(Dictionary<string, object> dict)
         {
+            string[] requiredKeys = { "selectedPresetKey", "curParamKey", "saved1ParamKey", "saved2ParamKey", "saved3ParamKey", "saved4ParamKey",
+                                      "curSwParamKey", "savedSw1ParamKey", "savedSw2ParamKey", "savedSw3ParamKey", "savedSw4ParamKey",
+                                      "generalInfo", "presetANotes", "presetBNotes", "presetCNotes", "presetDNotes", "comments",
+                                      "mainFormWinState", "paramWinState", "stereoWinState", "userCtrlWinState", "reverbWinState",
+                                      "virtualBassWinState", "mixersWinState", "metersWinState", "noiseGateWinState", "limiterWinState",
+                                      "notesWinState", "debugWinState" };
+            foreach (string key in requiredKeys)
+            {
+                if (!dict.ContainsKey(key))
+                {
+                    throw new KeyNotFoundException("Missing key in state file: " + key);
+                }
+            }
+            for (int i = 0; i < kNumDaltazaPresets; i++)
+            {
+                if (!dict.ContainsKey("daltazaPresetName" + i) || !dict.ContainsKey("daltazaPreset" + i) || !dict.ContainsKey("daltazaSwPreset" + i))
+                {
+                    throw new KeyNotFoundException("Missing Daltaza preset " + i + " in state file");
+                }
+            }
+
             this.SelectedPresetIdx = (int)dict["selectedPresetKey"];
 
             Dictionary<string, object> snapshot = (Dictionary<string, object>)dict["curParamKey"];
