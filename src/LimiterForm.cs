@@ -360,8 +360,8 @@ namespace WelraTia
         {
             // W defaults are applied the same way as the Y reset: all sliders first, then the
             // handlers.
-            fWThreshTrackBar.CurValue = 0;
-            fWCeilingTrackBar.CurValue = 0;
+            fWThreshTrackBar.CurValue = 160;
+            fWCeilingTrackBar.CurValue = 160;
             fWReleaseTrackBar.CurValue = 10;
 
             fWThreshTrackBar_ValueChanged(sender, e);

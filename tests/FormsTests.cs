@@ -95,6 +95,18 @@ namespace WelraTia.Tests
         }
 
         [Fact]
+        public void LimiterWResetGoesBackToZeroDb()
+        {
+            var form = new LimiterForm();
+            form.Show();
+            Find<CustomSlider>(form, s => s.Name == "fWThreshTrackBar").CurValue = 150;
+            Send(Find<CustomButton>(form, b => b.Name == "fWResetButton"), "OnClick", EventArgs.Empty);
+            Assert.Equal(160, State.CurParamData.WLimiterThreshIdx);
+            Assert.Equal(0, State.CurParamData.WLimiterCeilDb);
+            form.Hide();
+        }
+
+        [Fact]
         public void NotesKeepEachBoxInItsOwnField()
         {
             var form = new NotesForm();
