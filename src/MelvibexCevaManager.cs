@@ -271,9 +271,8 @@ namespace WelraTia
                 string value = SendCommand(param1);
                 string[] separator = { "\r", "\n" };
                 string[] split = value.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                // Uses the second reply line. A reply with fewer than two lines throws
-                // IndexOutOfRangeException out of this method, because no catch surrounds it.
-                retval = ParseBoolFromUart(split[1]);
+                // Uses the second reply line. A reply with fewer than two lines yields false.
+                retval = split.Length > 1 && ParseBoolFromUart(split[1]);
             }
 
             return retval;
@@ -391,7 +390,8 @@ namespace WelraTia
                 string value = SendCommand(param1);
                 string[] separator = { "\r", "\n" };
                 string[] split = value.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                retval = DpsCoeffTables.LinearToDecibel(DpsParamData.FixedToFloat(ParseIntFromUart(split[1]), DpsParamData.DPS_Q27));
+                if (split.Length > 1)
+                    retval = DpsCoeffTables.LinearToDecibel(DpsParamData.FixedToFloat(ParseIntFromUart(split[1]), DpsParamData.DPS_Q27));
             }
             return retval;
         }
@@ -416,9 +416,10 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string value = SendCommand(param1);
-                // The whole reply goes to the parser, which looks only at its first
-                // space-separated token. GetEnableDps instead parses the second line.
-                retval = ParseBoolFromUart(value);
+                // The second reply line goes to the parser, as in GetEnableDps. A shorter reply
+                // is passed whole.
+                string[] split = value.Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                retval = ParseBoolFromUart(split.Length > 1 ? split[1] : value);
             }
             return retval;
         }
@@ -442,7 +443,8 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string value = SendCommand(param1);
-                retval = ParseBoolFromUart(value);
+                string[] split = value.Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                retval = ParseBoolFromUart(split.Length > 1 ? split[1] : value);
             }
             return retval;
         }
@@ -466,7 +468,8 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string value = SendCommand(param1);
-                retval = ParseBoolFromUart(value);
+                string[] split = value.Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                retval = ParseBoolFromUart(split.Length > 1 ? split[1] : value);
             }
             return retval;
         }
@@ -542,7 +545,8 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string value = SendCommand(param1);
-                retval = ParseBoolFromUart(value);
+                string[] split = value.Split(new[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                retval = ParseBoolFromUart(split.Length > 1 ? split[1] : value);
             }
             return retval;
         }
