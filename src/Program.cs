@@ -31,7 +31,8 @@ namespace WelraTia {
       
       // A restart skips the single-instance check because the old instance may still hold the
       // mutex; the flag is cleared at once so only one launch uses it.
-      if (Settings.Default.IsRestarting || appMutex.WaitOne(TimeSpan.Zero, true))
+      bool ownsMutex = false;
+      if (Settings.Default.IsRestarting || (ownsMutex = appMutex.WaitOne(TimeSpan.Zero, true)))
       {
         Settings.Default.IsRestarting = false;
         Settings.Default.Save();
@@ -43,7 +44,10 @@ namespace WelraTia {
           form.FileToLoad = args[0];
         }
         Application.Run(form);
-        appMutex.ReleaseMutex();
+        if (ownsMutex)
+        {
+          appMutex.ReleaseMutex();
+        }
       } 
       else
       {
