@@ -422,11 +422,17 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 fMutex.WaitOne();
-                if (enable)
-                    fComPort.Write(fEnableDpsBytes, 0, 2);
-                else
-                    fComPort.Write(fBypassDpsBytes, 0, 2);
-                fMutex.ReleaseMutex();
+                try
+                {
+                    if (enable)
+                        fComPort.Write(fEnableDpsBytes, 0, 2);
+                    else
+                        fComPort.Write(fBypassDpsBytes, 0, 2);
+                }
+                finally
+                {
+                    fMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -439,11 +445,17 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 fMutex.WaitOne();
-                if (enable)
-                    fComPort.Write(fEnableSwBytes, 0, 2);
-                else
-                    fComPort.Write(fBypassSwBytes, 0, 2);
-                fMutex.ReleaseMutex();
+                try
+                {
+                    if (enable)
+                        fComPort.Write(fEnableSwBytes, 0, 2);
+                    else
+                        fComPort.Write(fBypassSwBytes, 0, 2);
+                }
+                finally
+                {
+                    fMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -456,11 +468,17 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 fMutex.WaitOne();
-                if (enable)
-                    fComPort.Write(fEnableLevelsBytes, 0, 2);
-                else
-                    fComPort.Write(fBypassLevelsBytes, 0, 2);
-                fMutex.ReleaseMutex();
+                try
+                {
+                    if (enable)
+                        fComPort.Write(fEnableLevelsBytes, 0, 2);
+                    else
+                        fComPort.Write(fBypassLevelsBytes, 0, 2);
+                }
+                finally
+                {
+                    fMutex.ReleaseMutex();
+                }
             }
             // The meter group flag is updated even with no open port, so the UI state follows the
             // request.
@@ -479,18 +497,24 @@ namespace WelraTia
                 // The shared command buffers are rewritten in place, so every writer must hold
                 // fMutex until its bytes have been sent.
                 fMutex.WaitOne();
-                // Index and value are each truncated to one byte, so enum members and values above
-                // 255 wrap on the wire.
-                fSetParamBytes[2] = (byte)index;
-                fSetParamBytes[3] = (byte)value;
-                fComPort.Write(fSetParamBytes, 0, 4);
-                // Only the user gain/EQ range (150 to 157) and the stereo-wide S gain are echoed
-                // to the output parameter listener, formatted as "0xFF, 0xFE, ...".
-                if (((index >= ParamIndices.ParamIdxUserGain) && (index <= ParamIndices.ParamIdxUserEqBypass)) ||
-                    (index == ParamIndices.ParamIdxSwSGain))
-                    UpdateOutputParam("0x" + BitConverter.ToString(fSetParamBytes).Replace("-", ", 0x"));
-                UpdateSerialDebug(BitConverter.ToString(fSetParamBytes), true);
-                fMutex.ReleaseMutex();
+                try
+                {
+                    // Index and value are each truncated to one byte, so enum members and values above
+                    // 255 wrap on the wire.
+                    fSetParamBytes[2] = (byte)index;
+                    fSetParamBytes[3] = (byte)value;
+                    fComPort.Write(fSetParamBytes, 0, 4);
+                    // Only the user gain/EQ range (150 to 157) and the stereo-wide S gain are echoed
+                    // to the output parameter listener, formatted as "0xFF, 0xFE, ...".
+                    if (((index >= ParamIndices.ParamIdxUserGain) && (index <= ParamIndices.ParamIdxUserEqBypass)) ||
+                        (index == ParamIndices.ParamIdxSwSGain))
+                        UpdateOutputParam("0x" + BitConverter.ToString(fSetParamBytes).Replace("-", ", 0x"));
+                    UpdateSerialDebug(BitConverter.ToString(fSetParamBytes), true);
+                }
+                finally
+                {
+                    fMutex.ReleaseMutex();
+                }
             }
         }
 
@@ -542,8 +566,8 @@ namespace WelraTia
         /// <returns>Byte array containing zero or more UTF8 characters</returns>
         public byte[] GetVarLengthParamValue(ParamIndices index)
         {
-            // Stays null if the port is closed or the read fails, and GetInfo and GetNotes pass
-            // this result straight to Encoding.UTF8.GetString.
+            // Stays null if the port is closed or the read fails; GetInfo and GetNotes treat a
+            // null result as empty text.
             byte[] retIndex = null;
             if (PortIsOpen)
             {
@@ -637,7 +661,7 @@ namespace WelraTia
         public string GetInfo()
         {
             var info = GetVarLengthParamValue(ParamIndices.ParamIdxInfo);
-            var retVal = Encoding.UTF8.GetString(info);
+            var retVal = Encoding.UTF8.GetString(info ?? new byte[0]);
             UpdateSerialDebug(retVal, false);
             return retVal;
         }
@@ -649,7 +673,7 @@ namespace WelraTia
         public string GetNotes()
         {
             var notes = GetVarLengthParamValue(ParamIndices.ParamIdxNotes);
-            var retVal = Encoding.UTF8.GetString(notes);
+            var retVal = Encoding.UTF8.GetString(notes ?? new byte[0]);
             // The device sends LF line endings; they are converted to CRLF for Windows text
             // controls.
             retVal = retVal.Replace("\n", "\r\n");
@@ -666,11 +690,17 @@ namespace WelraTia
 			if (PortIsOpen)
 			{
                 fMutex.WaitOne();
-                // Preset 0 is the default; the number is truncated to one byte.
-                fLoadPresetBytes[2] = (byte)preset;
-                fComPort.Write(fLoadPresetBytes, 0, 3);
-                UpdateSerialDebug(BitConverter.ToString(fLoadPresetBytes), true);
-                fMutex.ReleaseMutex();
+                try
+                {
+                    // Preset 0 is the default; the number is truncated to one byte.
+                    fLoadPresetBytes[2] = (byte)preset;
+                    fComPort.Write(fLoadPresetBytes, 0, 3);
+                    UpdateSerialDebug(BitConverter.ToString(fLoadPresetBytes), true);
+                }
+                finally
+                {
+                    fMutex.ReleaseMutex();
+                }
             }
 		}
 
