@@ -278,9 +278,10 @@ namespace WelraTia
             int idx = response.IndexOf("AUDIF");
             if (idx != -1)
             {
-                // Removes text from "AUDIF" up to, but not including, the next newline, so the
-                // line break and the later lines remain.
-                int idx2 = response.IndexOf('\n', idx) - idx;
+                // Removes text from "AUDIF" up to, but not including, the next newline (or to the
+                // end of the reply when none follows), so the line break and the later lines remain.
+                int nl = response.IndexOf('\n', idx);
+                int idx2 = (nl == -1 ? response.Length : nl) - idx;
                 response = response.Remove(idx, idx2);
             }
             return response;
@@ -332,9 +333,9 @@ namespace WelraTia
                 string resp = SendCommand(cmd);
                 string[] stringSeparators = new string[] { "\r", "\n" };
                 var tmpQ = resp.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
-                // The value is on the second nonempty reply line; a reply with fewer lines throws
-                // IndexOutOfRangeException here, and that is not caught.
-                enable = ParseBoolFromUart(tmpQ[1]);
+                // The value is on the second nonempty reply line; a reply with fewer lines yields
+                // false.
+                enable = tmpQ.Length > 1 && ParseBoolFromUart(tmpQ[1]);
             }
             return enable;
         }
@@ -488,7 +489,10 @@ namespace WelraTia
                 string resp = SendCommand(cmd);
                 var tmpQ = resp.Split(new string[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 // Reads the Q19 linear value and converts it to decibels.
-                gain = DpsCoeffTables.LinearToDecibel(DpsParamData.FixedToFloat(ParseIntFromUart(tmpQ[1]), DpsParamData.DPS_Q19));
+                if (tmpQ.Length > 1)
+                {
+                    gain = DpsCoeffTables.LinearToDecibel(DpsParamData.FixedToFloat(ParseIntFromUart(tmpQ[1]), DpsParamData.DPS_Q19));
+                }
             }
             return gain;
         }
@@ -514,9 +518,9 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string resp = SendCommand(cmd);
-                // Parses the raw reply, unlike GetEnableDps, so only the first space-separated
-                // token of the whole reply is looked at.
-                isBypass = ParseBoolFromUart(resp);
+                // The second reply line is parsed, as in GetEnableDps; a shorter reply is passed whole.
+                var tmpQ = resp.Split(new string[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                isBypass = ParseBoolFromUart(tmpQ.Length > 1 ? tmpQ[1] : resp);
             }
             return isBypass;
         }
@@ -537,7 +541,8 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string resp = SendCommand(cmd);
-                isBypass = ParseBoolFromUart(resp);
+                var tmpQ = resp.Split(new string[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                isBypass = ParseBoolFromUart(tmpQ.Length > 1 ? tmpQ[1] : resp);
             }
             return isBypass;
         }
@@ -558,7 +563,8 @@ namespace WelraTia
             if (PortIsOpen)
             {
                 string resp = SendCommand(cmd);
-                isBypass = ParseBoolFromUart(resp);
+                var tmpQ = resp.Split(new string[] { "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                isBypass = ParseBoolFromUart(tmpQ.Length > 1 ? tmpQ[1] : resp);
             }
             return isBypass;
         }
