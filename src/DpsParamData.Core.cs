@@ -62,7 +62,7 @@ namespace WelraTia
         private LorsarenAgcIo fLorsarenAgcMode;
         private HighAgcModes fHighAgcMode;
 
-        // Backing fields of DpsParamData.2.cs
+        // Backing fields of DpsParamData.EffectsAndExports.cs
         private int fAgcSwReleaseMode, fAgcSwLogScale;
         private bool fAgcSwLookAhead;
         private int fUserGainIdx, fUserEqPosition, fDpsHearEnabled;
