@@ -10,7 +10,7 @@ namespace WelraTia {
         /// <summary>
         /// Five seconds, in the milliseconds that the native calls take as ulTimeOutMS.
         /// </summary>
-        static ulong kPortTimeoutSecs = 5 * 1000;
+        static ulong kPortTimeoutMs = 5 * 1000;
         static SerialArmManager fArmMgr;
 
         [DllImport("DaltazaBridge.dll")]
@@ -100,10 +100,10 @@ namespace WelraTia {
             fMutex.WaitOne();
             if (enable) {
                 UInt64 size = (UInt64)fArmMgr.fEnableDpsBytes.Length;
-                WriteToDevice(fArmMgr.fEnableDpsBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fEnableDpsBytes, ref size, kPortTimeoutMs);
             } else {
                 UInt64 size = (UInt64)fArmMgr.fBypassDpsBytes.Length;
-                WriteToDevice(fArmMgr.fBypassDpsBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fBypassDpsBytes, ref size, kPortTimeoutMs);
             }
             fMutex.ReleaseMutex();
         }
@@ -112,10 +112,10 @@ namespace WelraTia {
             fMutex.WaitOne();
             if (enable) {
                 UInt64 size = (UInt64)fArmMgr.fEnableSwBytes.Length;
-                WriteToDevice(fArmMgr.fEnableSwBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fEnableSwBytes, ref size, kPortTimeoutMs);
             } else {
                 UInt64 size = (UInt64)fArmMgr.fBypassSwBytes.Length;
-                WriteToDevice(fArmMgr.fBypassSwBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fBypassSwBytes, ref size, kPortTimeoutMs);
             }
             fMutex.ReleaseMutex();
         }
@@ -124,10 +124,10 @@ namespace WelraTia {
             fMutex.WaitOne();
             if (enable) {
                 UInt64 size = (UInt64)fArmMgr.fEnableLevelsBytes.Length;
-                WriteToDevice(fArmMgr.fEnableLevelsBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fEnableLevelsBytes, ref size, kPortTimeoutMs);
             } else {
                 UInt64 size = (UInt64)fArmMgr.fBypassLevelsBytes.Length;
-                WriteToDevice(fArmMgr.fBypassLevelsBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fBypassLevelsBytes, ref size, kPortTimeoutMs);
             }
             fMutex.ReleaseMutex();
 
@@ -143,7 +143,7 @@ namespace WelraTia {
             // value of 300 is sent as 44.
             fArmMgr.fSetParamBytes[2] = (Byte)index;
             fArmMgr.fSetParamBytes[3] = (Byte)value;
-            WriteToDevice(fArmMgr.fSetParamBytes, ref size, kPortTimeoutSecs);
+            WriteToDevice(fArmMgr.fSetParamBytes, ref size, kPortTimeoutMs);
             fMutex.ReleaseMutex();
         }
 
@@ -155,10 +155,10 @@ namespace WelraTia {
                 size = (UInt64)fArmMgr.fGetParamBytes.Length;
                 fArmMgr.fGetParamBytes[2] = (Byte)index;
                 FlushToDevice();
-                WriteToDevice(fArmMgr.fGetParamBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fGetParamBytes, ref size, kPortTimeoutMs);
                 // Reuses size for the reply length; it held the request length just before.
                 size = 1; // wait for 1 single char
-                ReadFromDevice(value, ref size, kPortTimeoutSecs);
+                ReadFromDevice(value, ref size, kPortTimeoutMs);
             }
             catch (TimeoutException e) {
                 DpsMessages.ShowErrorMsg(e.Message);
@@ -182,20 +182,20 @@ namespace WelraTia {
                 UInt64 size = (UInt64)fArmMgr.fGetParamBytes.Length;
                 fArmMgr.fGetParamBytes[2] = (Byte)index;
                 FlushToDevice();
-                WriteToDevice(fArmMgr.fGetParamBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fGetParamBytes, ref size, kPortTimeoutMs);
 
 
                 // get length of data
                 size = 2; // wait for 2 chars
                 Byte[] lengthBytes = new Byte[2];
-                ReadFromDevice(lengthBytes, ref size, kPortTimeoutSecs);
+                ReadFromDevice(lengthBytes, ref size, kPortTimeoutMs);
                 // Length arrives as two bytes, low byte first: bytes 0x2C, 0x01 give 0x012C = 300
                 // data bytes. A zero length yields an empty array and a read of zero bytes.
                 size = (UInt64)(lengthBytes[0] | (lengthBytes[1] << 8));
                 ret = new Byte[size];
 
                 // get the data
-                ReadFromDevice(ret, ref size, kPortTimeoutSecs);
+                ReadFromDevice(ret, ref size, kPortTimeoutMs);
             }
             catch (TimeoutException e) {
                 DpsMessages.ShowErrorMsg(e.Message);
@@ -214,13 +214,13 @@ namespace WelraTia {
             try {
                 Byte[] version = new Byte[5];
                 UInt64 size = (UInt64)fArmMgr.fGetParamBytes.Length;
-                // Sends 170 as the parameter index to ask for the version, through the same
-                // get-parameter frame that GetParamValue uses.
-                fArmMgr.fGetParamBytes[2] = 170;
+                // Sends the version index as the parameter index, through the same get-parameter
+                // frame that GetParamValue uses.
+                fArmMgr.fGetParamBytes[2] = (Byte)SerialArmManager.ParamIndices.ParamIdxVersion;
                 FlushToDevice();
-                WriteToDevice(fArmMgr.fGetParamBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fGetParamBytes, ref size, kPortTimeoutMs);
                 size = 5; // wait for 5 chars
-                ReadFromDevice(version, ref size, kPortTimeoutSecs);
+                ReadFromDevice(version, ref size, kPortTimeoutMs);
                 // A reply of four zero version bytes counts as "no version": the string stays
                 // empty and ucid is left as the caller passed it.
                 if (version[3] != 0 || version[2] != 0 || version[1] != 0 || version[0] != 0) {
@@ -255,7 +255,7 @@ namespace WelraTia {
             fMutex.WaitOne();
             fArmMgr.fLoadPresetBytes[2] = (Byte)preset;
             UInt64 size = (UInt64)fArmMgr.fLoadPresetBytes.Length;
-            WriteToDevice(fArmMgr.fLoadPresetBytes, ref size, kPortTimeoutSecs);   // reset DSP values
+            WriteToDevice(fArmMgr.fLoadPresetBytes, ref size, kPortTimeoutMs);   // reset DSP values
             fMutex.ReleaseMutex();
         }
 
@@ -266,9 +266,9 @@ namespace WelraTia {
                 UInt64 size = (UInt64)fArmMgr.fGetMeterBytes.Length;
                 fArmMgr.fGetMeterBytes[2] = (Byte)meter;
                 FlushToDevice();
-                WriteToDevice(fArmMgr.fGetMeterBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fGetMeterBytes, ref size, kPortTimeoutMs);
                 size = 1; // wait for 1 single char
-                ReadFromDevice(value, ref size, kPortTimeoutSecs);
+                ReadFromDevice(value, ref size, kPortTimeoutMs);
             }
             catch (TimeoutException e) {
                 DpsMessages.ShowErrorMsg(e.Message);
@@ -298,9 +298,9 @@ namespace WelraTia {
             try {
                 FlushToDevice();
                 size = (UInt64)fArmMgr.fGetAllMetersBytes.Length;
-                WriteToDevice(fArmMgr.fGetAllMetersBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fGetAllMetersBytes, ref size, kPortTimeoutMs);
                 size = (UInt64)Enum.GetValues(typeof(SerialArmManager.MeterIndices)).Length;
-                ReadFromDevice(allMeters, ref size, kPortTimeoutSecs);
+                ReadFromDevice(allMeters, ref size, kPortTimeoutMs);
 
                 for (int i = 0; i < (int)size; ++i) {
                     // Entry 11 gets the same /10 scale that GetMeterValue applies to the
@@ -335,7 +335,7 @@ namespace WelraTia {
                     stateToSet[j++] = curIndex;
                 }
                 FlushToDevice();
-                WriteToDevice(stateToSet, ref count, kPortTimeoutSecs);
+                WriteToDevice(stateToSet, ref count, kPortTimeoutMs);
             }
             catch (TimeoutException e) {
                 DpsMessages.ShowErrorMsg(e.Message);
@@ -353,13 +353,13 @@ namespace WelraTia {
             try {
                 FlushToDevice();
                 UInt64 size = (UInt64)fArmMgr.fGetAllParamBytes.Length;
-                WriteToDevice(fArmMgr.fGetAllParamBytes, ref size, kPortTimeoutSecs);
+                WriteToDevice(fArmMgr.fGetAllParamBytes, ref size, kPortTimeoutMs);
                 Byte[] curChar = new Byte[1];
                 // Reads one byte at a time until 0xFF arrives. The terminator is queued as well,
                 // so the queue always ends in 255 unless a read fails or throws.
                 do {
                     size = 1; // wait for 1 single char
-                    if (ReadFromDevice(curChar, ref size, kPortTimeoutSecs) != 0 || size != 1) {
+                    if (ReadFromDevice(curChar, ref size, kPortTimeoutMs) != 0 || size != 1) {
                         break;
                     }
                     retValue.Enqueue((int)curChar[0]);
