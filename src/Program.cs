@@ -19,8 +19,8 @@ namespace WelraTia {
       ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
       try
       {
-        var currentlySelectedLines = Process.GetProcessesByName("Lorsaren DPS");
-        if (currentlySelectedLines.Length > 0)
+        var dpsProcesses = Process.GetProcessesByName("Lorsaren DPS");
+        if (dpsProcesses.Length > 0)
         {
           Process.Start("lorsaren-dps://quit");
         }

@@ -130,14 +130,12 @@ namespace WelraTia
                 TopMost = true;
                 TopMost = temp;
             }
-            else if (m.Msg == 0x004A) // WM_COPYDATA
+            else if (m.Msg == NativeMethods.WM_COPYDATA)
             {
                 // WM_COPYDATA: lParam points to a COPYDATASTRUCT from the sending process. Its
                 // lpData carries the path of the file to open, which LoadFile then handles like a
                 // file passed at startup.
-                NativeMethods.COPYDATASTRUCT cds = new NativeMethods.COPYDATASTRUCT();
-                Type t = cds.GetType();
-                cds = (NativeMethods.COPYDATASTRUCT)m.GetLParam(t);
+                NativeMethods.COPYDATASTRUCT cds = (NativeMethods.COPYDATASTRUCT)m.GetLParam(typeof(NativeMethods.COPYDATASTRUCT));
 
                 FileToLoad = cds.lpData;
 
@@ -957,23 +955,23 @@ namespace WelraTia
 
         void UpdateMelvibexConnectText(SerialMelvibexManager.ConfigModes mode)
         {
-            string garbageStr = Resources.Serial + " Melvibex ";
+            string connectedText = Resources.Serial + " Melvibex ";
             switch(mode)
             {
                 case SerialMelvibexManager.ConfigModes.MelvibexMode2Pt0:
-                    garbageStr += "2.0";
+                    connectedText += "2.0";
                     break;
                 case SerialMelvibexManager.ConfigModes.MelvibexMode2Pt1:
-                    garbageStr += "2.1";
+                    connectedText += "2.1";
                     break;
                 case SerialMelvibexManager.ConfigModes.MelvibexMode4Pt0:
-                    garbageStr += "4.0";
+                    connectedText += "4.0";
                     break;
                 case SerialMelvibexManager.ConfigModes.MelvibexMode4Pt1:
-                    garbageStr += "4.1";
+                    connectedText += "4.1";
                     break;
             }
-            fTuningInfoPanel.ConnectedTo.Text = garbageStr;
+            fTuningInfoPanel.ConnectedTo.Text = connectedText;
         }
 
         void OnMelvibexPortSelected(object sender, EventArgs eArgs)
