@@ -437,8 +437,7 @@ namespace WelraTia
                     if (fJ6Stream.CanRead)
                     {
                         byte[] myReadBuffer = new byte[1024];
-                        var rxBytes = fJ6Stream.Read(myReadBuffer, 0, myReadBuffer.Length);
-                        // The whole 1024-byte buffer is parsed regardless of rxBytes.
+                        var rxBytes = ReadStatusReply(fJ6Stream, myReadBuffer);
                         ParseAllParams(myReadBuffer);
                         UpdateSerialDebug(String.Format("APPE DPS_GET_STATUS status packet received {0} bytes", rxBytes), false);
                     }
@@ -449,6 +448,23 @@ namespace WelraTia
                     UpdateConnStatus(DevicesMgr.ConnStatus.ConnStatusError);
                 }
             }
+        }
+
+        // A Read returns only what has arrived so far, so it is repeated until the status reply's
+        // header and all four preset blocks are in; a connection closed before that is an error.
+        int ReadStatusReply(NetworkStream stream, byte[] buffer)
+        {
+            var rxBytes = 0;
+            while (rxBytes < fBlockOffset + 4 * Marshal.SizeOf(typeof(DpsJ6ParamBlock)))
+            {
+                var n = stream.Read(buffer, rxBytes, buffer.Length - rxBytes);
+                if (n == 0)
+                {
+                    throw new IOException("The connection closed before the status reply was complete.");
+                }
+                rxBytes += n;
+            }
+            return rxBytes;
         }
 
         public void SetDpsEnabled(bool enable)
@@ -522,9 +538,7 @@ namespace WelraTia
                     if (fMetersStream.CanRead)
                     {
                         byte[] myReadBuffer = new byte[1024];
-                        // A single Read returns only what has arrived so far. Buffer bytes past
-                        // rxBytes stay zero and decode as zero.
-                        var rxBytes = fMetersStream.Read(myReadBuffer, 0, myReadBuffer.Length);
+                        var rxBytes = ReadStatusReply(fMetersStream, myReadBuffer);
 
                         var size = Marshal.SizeOf(typeof(DpsJ6ParamBlock));
                         // Only the selected preset's block is decoded. An index outside 1..4

@@ -5,7 +5,7 @@
    and four 221-byte DpsJ6ParamBlocks: the board keeps them (delays included), logs each changed field to
    stderr and answers with a 20-byte status packet. Subfunction 200 (get, from the main connection or the
    meters one) is answered with header, enable, globalBypass and the four blocks (so the blocks start at
-   offset 25, the manager's fBlockOffset); each compressor's maxGR bytes then hold its gain reduction in
+   offset 25, the manager's fBlockOffset), in two segments 20 ms apart; each compressor's maxGR bytes then hold its gain reduction in
    hundredths of dB, computed from that block's input gain, threshold, ratio and bypass for a moving test
    signal. */
 #include <math.h>
@@ -178,7 +178,10 @@ static void status(int fd)
             }
         }
     }
-    sendall(fd, o, sizeof o);
+    /* the reply leaves in two TCP segments, the header first, as a board's network stack may send it */
+    sendall(fd, o, 25);
+    nanosleep(&(struct timespec){0, 20000000}, NULL);
+    sendall(fd, o + 25, sizeof o - 25);
 }
 
 static void set(int fd, const unsigned char *p)
