@@ -5,9 +5,9 @@
    and four 221-byte DpsJ6ParamBlocks: the board keeps them (delays included), logs each changed field to
    stderr and answers with a 20-byte status packet. Subfunction 200 (get, from the main connection or the
    meters one) is answered with header, enable, globalBypass and the four blocks (so the blocks start at
-   offset 25, the manager's fBlockOffset), in two segments 20 ms apart; each compressor's maxGR bytes then hold its gain reduction in
-   hundredths of dB, computed from that block's input gain, threshold, ratio and bypass for a moving test
-   signal. */
+   offset 25, the manager's fBlockOffset), in two segments 20 ms apart; each compressor's maxGR bytes then
+   hold its gain reduction in hundredths of dB, computed from that block's input gain, threshold, ratio and
+   bypass for a moving test signal. */
 #include <math.h>
 #include <netinet/in.h>
 #include <poll.h>
